@@ -13,7 +13,6 @@ namespace I_7565_HS2_Utility
     public partial class mainForm : Form
     {
         // Cross-thread Form operation for DataGridView Table(Tx) //
-        delegate void SetCANTxDGVDataSourceCallback(byte CANPort, object DataSource);
         /// <summary>
         /// Binds a data source to a port's send grid and then fixes every column: no sorting, no
         /// resizing, read-only, and a set width by column name. It can be called from any thread. A
@@ -201,7 +200,6 @@ namespace I_7565_HS2_Utility
         }
 
         // Cross-thread Form operation for DataGridView Table(Rx) //
-        delegate void SetCANRxDGVDataSourceCallback(byte CANPort, object DataSource);
         /// <summary>
         /// This is the receive-grid counterpart of SetCANTxGrid_DataSource. It has a wider first
         /// column and two time columns in place of Timer and Status.
@@ -366,7 +364,6 @@ namespace I_7565_HS2_Utility
         }
 
         // Cross-thread Form operation for DataGridView Table(Tx) //
-        delegate void ClearCANTxDGVColumnCallback(byte CANPort);
         /// <summary>
         /// This removes all columns of a port's send grid and restarts its row counter at zero. The
         /// grid has no columns until it is set up again.
@@ -409,7 +406,6 @@ namespace I_7565_HS2_Utility
         }
 
         // Cross-thread Form operation for DataGridView Table(Rx) //
-        delegate void ClearCANRxDGVRowCallback(byte CANPort);
         /// <summary>
         /// This is public so code outside this form can empty a port's receive table from any
         /// thread. Rows are removed from the backing DataTable, not from the grid, and the columns
@@ -459,7 +455,6 @@ namespace I_7565_HS2_Utility
         }
 
         // Cross-thread Form operation for DataGridView Table(Rx) //
-        delegate void ClearCANRxDGVColumnCallback(byte CANPort);
         /// <summary>
         /// This removes all columns of a port's receive grid and restarts its row counter. Unlike
         /// SetCANRxGrid_ClearRow, it does not touch the DataTable.
@@ -497,7 +492,6 @@ namespace I_7565_HS2_Utility
         }
 
         // Cross-thread Form operation for DataGridView Table(Tx) //
-        delegate void SetCANTxDGVInitializeCallback(byte CANPort, bool RealTimeMode);
         /// <summary>
         /// Rebuilds a port's send grid from scratch: 15 named columns, their sizing, the switch
         /// between virtual (simulation) and standard (real time) mode, a fresh DataTable and 20

@@ -315,7 +315,7 @@ namespace I_7565_HS2_Utility
         /// Received rows go only into the DataTable, never straight into the grid. This differs
         /// from the send path, which writes both. Ports other than 1 or 2 are ignored.
         /// </summary>
-        public void AddCANRxGrid_RowData(Byte CANPort, object[] rowdata)
+        public void AddCANRxGrid_RowData(Byte CANPort, params object[] rowdata)
         {
             switch (CANPort)
             {
@@ -356,7 +356,7 @@ namespace I_7565_HS2_Utility
         /// Sent rows are added to both the DataTable and the grid in the same order. As a result, a
         /// row index means the same message in both, which ModifyCANTxGrid_RowData relies on.
         /// </summary>
-        public void AddCANTxGrid_RowData(Byte CANPort, object[] rowdata)
+        public void AddCANTxGrid_RowData(Byte CANPort, params object[] rowdata)
         {
             switch (CANPort)
             {
@@ -396,7 +396,7 @@ namespace I_7565_HS2_Utility
         /// rowindex must refer to an existing row, or Rows[rowindex] throws
         /// IndexOutOfRangeException. The array is matched to columns by position.
         /// </summary>
-        public void ModifyCANRxGrid_RowData(Byte CANPort, Int32 rowindex, object[] rowdata)
+        public void ModifyCANRxGrid_RowData(Byte CANPort, Int32 rowindex, params object[] rowdata)
         {
             switch (CANPort)
             {
@@ -430,7 +430,7 @@ namespace I_7565_HS2_Utility
         #endregion
 
         #region ModifyCANTxGrid_RowData
-        public void ModifyCANTxGrid_RowData(Byte CANPort, Int32 rowindex, object[] rowdata)
+        public void ModifyCANTxGrid_RowData(Byte CANPort, Int32 rowindex, params object[] rowdata)
         {
             switch (CANPort)
             {

@@ -414,7 +414,7 @@ namespace I_7565_HS2_Utility
                                                     // and a row is appended. There is no interval yet,
                                                     // so the time column gets an absolute timestamp.
                                                     GridPos = 1;
-                                                    DisplayTime_str = String.Format("{0}.{1:0000}", CANTime_Sec, CANTime_uSec);
+                                                    DisplayTime_str = String.Format("{0}.{1:000000}", CANTime_Sec, CANTime_uSec);
                                                     CAN1RxFrame[j].MsgValid = true;
                                                     CAN1RxFrame[j].Num = 1;
                                                     CAN1RxFrame[j].ID = CANID;
@@ -456,7 +456,7 @@ namespace I_7565_HS2_Utility
                                                 {
                                                     SearchResult = 1;
                                                     GridPos = 1;
-                                                    DisplayTime_str = String.Format("{0}.{1:0000}", CANTime_Sec, CANTime_uSec);
+                                                    DisplayTime_str = String.Format("{0}.{1:000000}", CANTime_Sec, CANTime_uSec);
                                                     CAN2RxFrame[j].MsgValid = true;
                                                     CAN2RxFrame[j].Num = 1;
                                                     CAN2RxFrame[j].ID = CANID;

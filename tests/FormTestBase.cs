@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CAN_HS_Net;
+using NUnit.Framework;
+using Timer = System.Windows.Forms.Timer;
+
+[assembly: Apartment(ApartmentState.STA)]
+
+namespace I_7565_HS2_Utility.Tests
+{
+    /// <summary>
+    /// Shows a real mainForm on the test thread and gives the tests its private controls and
+    /// fields, a message pump with a time-out, and answers for modal windows.
+    /// </summary>
+    public abstract class FormTestBase
+    {
+        protected mainForm form;
+        protected string tempDir;
+        private readonly List<Timer> answerTimers = new List<Timer>();
+
+        [SetUp]
+        public void OpenMainForm()
+        {
+            tempDir = Path.Combine(Path.GetTempPath(), "hs2test_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(tempDir);
+            form = new mainForm();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        [TearDown]
+        public void CloseMainForm()
+        {
+            foreach (Timer timer in answerTimers) timer.Dispose();
+            answerTimers.Clear();
+            foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) other.Dispose();
+            if (!form.IsDisposed)
+            {
+                Field<bool>("RecordFlag_C1Rx");     // touch: form still alive
+                form.tspDisconnect_Click(null, null);
+                form.Dispose();
+            }
+            CAN_HS.CANHS_CloseDevice(1);
+            Directory.Delete(tempDir, true);
+            foreach (string file in Directory.GetFiles(AppPaths.Path, "CAN?_*.txt")) File.Delete(file);
+        }
+
+        protected T Get<T>(string name) { return Get<T>(form, name); }
+
+        protected static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        protected T Field<T>(string name) { return Get<T>(form, name); }
+
+        protected static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Pumps messages until the condition holds; fails after the time-out.
+        /// </summary>
+        protected static void WaitFor(Func<bool> condition, string what, int timeoutMs = 30000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (sw.ElapsedMilliseconds > timeoutMs) Assert.Fail("Timed out waiting for " + what);
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>
+        /// Pumps messages for a while, for things that must not happen.
+        /// </summary>
+        protected static void Pump(int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>
+        /// Answers the next window of type T that opens (a modal dialog runs its own loop, so the
+        /// answer comes from a timer).
+        /// </summary>
+        protected void Answer<T>(Action<T> act) where T : Form
+        {
+            Answer(f => f is T, f => act((T)f));
+        }
+
+        protected void Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            answerTimers.Add(timer);
+            timer.Tick += (s, e) =>
+            {
+                Form found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (found == null) return;
+                timer.Stop();
+                act(found);
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next message box: returns its text through the list and presses OK.
+        /// </summary>
+        protected List<string> AnswerMessageBox()
+        {
+            List<string> texts = new List<string>();
+            Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                texts.Add(string.Join("\n", AllControls(f).Select(c => c.Text)) + "\n" + Get<string>(f, "msgbox_text"));
+                f.Close();
+            });
+            return texts;
+        }
+
+        protected static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in AllControls(c)) yield return child;
+            }
+        }
+
+        /// <summary>
+        /// Connects through the real connect dialog, both ports enabled at the dialog's defaults,
+        /// and waits until both receive grids are set up.
+        /// </summary>
+        protected void Connect(int deviceId = 1)
+        {
+            Answer<frmConnect>(dlg =>
+            {
+                Get<NumericUpDown>(dlg, "nudDeviceID").Value = deviceId;
+                Get<Button>(dlg, "btnConnect").PerformClick();
+            });
+            Get<ToolStripMenuItem>("tspConnect").PerformClick();
+        }
+
+        protected void ConnectAndWait()
+        {
+            Connect();
+            WaitFor(() => form.DataTable_CAN1RxDGV != null && form.DataTable_CAN2RxDGV != null
+                          && Get<DataGridView>("dgvRecvMsg_P1").RowCount == 100000 && Get<DataGridView>("dgvRecvMsg_P2").RowCount == 100000,
+                    "receive grids", 120000);
+        }
+    }
+}
