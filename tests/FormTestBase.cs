@@ -129,6 +129,34 @@ namespace I_7565_HS2_Utility.Tests
             return texts;
         }
 
+        /// <summary>
+        /// Answers the next file dialog (Mono's managed one): types the path into its file name
+        /// box and presses Save or Open.
+        /// </summary>
+        protected void AnswerFileDialog(string path)
+        {
+            Answer(f => f.GetType().Name == "DialogForm", f =>
+            {
+                AllControls(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                AllControls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Puts a frame on the bus from the given port, as another node would.
+        /// </summary>
+        protected static void SendFrom(byte port, byte mode, uint id, byte rtr, params byte[] data)
+        {
+            byte[] buffer = new byte[8];
+            data.CopyTo(buffer, 0);
+            Assert.AreEqual(0, CAN_HS.CANHS_SetCANTxMsg(1, port, mode, id, rtr, (byte)data.Length, buffer));
+        }
+
+        protected static string Cell(DataGridView grid, int row, int column)
+        {
+            return Convert.ToString(grid.Rows[row].Cells[column].Value);
+        }
+
         protected static IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control c in parent.Controls)
