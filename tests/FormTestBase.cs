@@ -142,6 +142,21 @@ namespace I_7565_HS2_Utility.Tests
             });
         }
 
+        protected void EnterTxRow(int port, string id, int dlc, string timer, int mode = 0, int rtr = 0)
+        {
+            Get<ComboBox>("cboSendMsg_P" + port + "_Mode").SelectedIndex = mode;
+            Get<TextBox>("txtSendMsg_P" + port + "_ID").Text = id;
+            Get<ComboBox>("cboSendMsg_P" + port + "_RTR").SelectedIndex = rtr;
+            Get<ComboBox>("cboSendMsg_P" + port + "_DLC").SelectedIndex = dlc;
+            Get<TextBox>("txtSendMsg_P" + port + "_Timer").Text = timer;
+        }
+
+        protected void AddTxRow(int port, string id, int dlc, string timer)
+        {
+            EnterTxRow(port, id, dlc, timer);
+            Get<Button>("btnSendMsg_P" + port + "_Add").PerformClick();
+        }
+
         /// <summary>
         /// Puts a frame on the bus from the given port, as another node would.
         /// </summary>
@@ -150,6 +165,26 @@ namespace I_7565_HS2_Utility.Tests
             byte[] buffer = new byte[8];
             data.CopyTo(buffer, 0);
             Assert.AreEqual(0, CAN_HS.CANHS_SetCANTxMsg(1, port, mode, id, rtr, (byte)data.Length, buffer));
+        }
+
+        /// <summary>
+        /// Raises a key press on the control as typing would; true when the key is accepted.
+        /// </summary>
+        protected static bool Type(Control control, char key)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(key);
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+            return !e.Handled;
+        }
+
+        protected static void Leave(Control control)
+        {
+            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        protected static void ClickCell(DataGridView grid, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, row) });
         }
 
         protected static string Cell(DataGridView grid, int row, int column)
