@@ -23,6 +23,7 @@ namespace I_7565_HS2_Utility.Tests
         protected mainForm form;
         protected string tempDir;
         private readonly List<Timer> answerTimers = new List<Timer>();
+        private Exception answerError;
 
         [SetUp]
         public void OpenMainForm()
@@ -34,6 +35,16 @@ namespace I_7565_HS2_Utility.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Fails with what went wrong inside an answer to a modal window.
+        /// </summary>
+        protected void ThrowIfAnswerFailed()
+        {
+            Exception ex = answerError;
+            answerError = null;
+            if (ex != null) throw new Exception("In a modal window: " + ex.Message, ex);
+        }
+
         [TearDown]
         public void CloseMainForm()
         {
@@ -42,13 +53,13 @@ namespace I_7565_HS2_Utility.Tests
             foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) other.Dispose();
             if (!form.IsDisposed)
             {
-                Field<bool>("RecordFlag_C1Rx");     // touch: form still alive
                 form.tspDisconnect_Click(null, null);
                 form.Dispose();
             }
             CAN_HS.CANHS_CloseDevice(1);
             Directory.Delete(tempDir, true);
             foreach (string file in Directory.GetFiles(AppPaths.Path, "CAN?_*.txt")) File.Delete(file);
+            ThrowIfAnswerFailed();
         }
 
         protected T Get<T>(string name) { return Get<T>(form, name); }
@@ -57,8 +68,6 @@ namespace I_7565_HS2_Utility.Tests
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
-
-        protected T Field<T>(string name) { return Get<T>(form, name); }
 
         protected static void Call(object owner, string method, params object[] args)
         {
@@ -110,7 +119,15 @@ namespace I_7565_HS2_Utility.Tests
                 Form found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
                 if (found == null) return;
                 timer.Stop();
-                act(found);
+                try
+                {
+                    act(found);
+                }
+                catch (Exception ex)
+                {
+                    answerError = answerError ?? ex;
+                    found.Close();
+                }
             };
             timer.Start();
         }
