@@ -259,16 +259,16 @@ namespace I_7565_HS2_Utility
             //
             // rdoWlistModeEnable_P1
             //
-            this.rdoWlistModeEnable_P1.Location = new System.Drawing.Point(10, 20);
-            this.rdoWlistModeEnable_P1.AutoSize = true;
+            this.rdoWlistModeEnable_P1.Location = new System.Drawing.Point(8, 20);
+            this.rdoWlistModeEnable_P1.Size = new System.Drawing.Size(65, 22);
             this.rdoWlistModeEnable_P1.Text = "Enable";
             this.rdoWlistModeEnable_P1.Name = "rdoWlistModeEnable_P1";
             this.rdoWlistModeEnable_P1.CheckedChanged += new System.EventHandler(this.rdoWlistModeEnable_P1_CheckedChanged);
             //
             // rdoWlistModeDisable_P1
             //
-            this.rdoWlistModeDisable_P1.Location = new System.Drawing.Point(80, 20);
-            this.rdoWlistModeDisable_P1.AutoSize = true;
+            this.rdoWlistModeDisable_P1.Location = new System.Drawing.Point(78, 20);
+            this.rdoWlistModeDisable_P1.Size = new System.Drawing.Size(68, 22);
             this.rdoWlistModeDisable_P1.Text = "Disable";
             this.rdoWlistModeDisable_P1.Name = "rdoWlistModeDisable_P1";
             //
@@ -283,16 +283,16 @@ namespace I_7565_HS2_Utility
             //
             // rdoBlistModeEnable_P1
             //
-            this.rdoBlistModeEnable_P1.Location = new System.Drawing.Point(10, 20);
-            this.rdoBlistModeEnable_P1.AutoSize = true;
+            this.rdoBlistModeEnable_P1.Location = new System.Drawing.Point(8, 20);
+            this.rdoBlistModeEnable_P1.Size = new System.Drawing.Size(65, 22);
             this.rdoBlistModeEnable_P1.Text = "Enable";
             this.rdoBlistModeEnable_P1.Name = "rdoBlistModeEnable_P1";
             this.rdoBlistModeEnable_P1.CheckedChanged += new System.EventHandler(this.rdoBlistModeEnable_P1_CheckedChanged);
             //
             // rdoBlistModeDisable_P1
             //
-            this.rdoBlistModeDisable_P1.Location = new System.Drawing.Point(80, 20);
-            this.rdoBlistModeDisable_P1.AutoSize = true;
+            this.rdoBlistModeDisable_P1.Location = new System.Drawing.Point(78, 20);
+            this.rdoBlistModeDisable_P1.Size = new System.Drawing.Size(68, 22);
             this.rdoBlistModeDisable_P1.Text = "Disable";
             this.rdoBlistModeDisable_P1.Name = "rdoBlistModeDisable_P1";
             //
@@ -319,7 +319,7 @@ namespace I_7565_HS2_Utility
             // rdoCID_20A_P1
             //
             this.rdoCID_20A_P1.Location = new System.Drawing.Point(0, 0);
-            this.rdoCID_20A_P1.AutoSize = true;
+            this.rdoCID_20A_P1.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_20A_P1.Checked = true;
             this.rdoCID_20A_P1.Text = "11-bit";
             this.rdoCID_20A_P1.Name = "rdoCID_20A_P1";
@@ -327,8 +327,8 @@ namespace I_7565_HS2_Utility
             //
             // rdoCID_20B_P1
             //
-            this.rdoCID_20B_P1.Location = new System.Drawing.Point(70, 0);
-            this.rdoCID_20B_P1.AutoSize = true;
+            this.rdoCID_20B_P1.Location = new System.Drawing.Point(90, 0);
+            this.rdoCID_20B_P1.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_20B_P1.Text = "29-bit";
             this.rdoCID_20B_P1.Name = "rdoCID_20B_P1";
             //
@@ -343,15 +343,15 @@ namespace I_7565_HS2_Utility
             // rdoCID_Data_P1
             //
             this.rdoCID_Data_P1.Location = new System.Drawing.Point(0, 0);
-            this.rdoCID_Data_P1.AutoSize = true;
+            this.rdoCID_Data_P1.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_Data_P1.Checked = true;
             this.rdoCID_Data_P1.Text = "Data";
             this.rdoCID_Data_P1.Name = "rdoCID_Data_P1";
             //
             // rdoCID_RTR_P1
             //
-            this.rdoCID_RTR_P1.Location = new System.Drawing.Point(70, 0);
-            this.rdoCID_RTR_P1.AutoSize = true;
+            this.rdoCID_RTR_P1.Location = new System.Drawing.Point(90, 0);
+            this.rdoCID_RTR_P1.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_RTR_P1.Text = "RTR";
             this.rdoCID_RTR_P1.Name = "rdoCID_RTR_P1";
             //
@@ -494,16 +494,16 @@ namespace I_7565_HS2_Utility
             //
             // rdoWlistModeEnable_P2
             //
-            this.rdoWlistModeEnable_P2.Location = new System.Drawing.Point(10, 20);
-            this.rdoWlistModeEnable_P2.AutoSize = true;
+            this.rdoWlistModeEnable_P2.Location = new System.Drawing.Point(8, 20);
+            this.rdoWlistModeEnable_P2.Size = new System.Drawing.Size(65, 22);
             this.rdoWlistModeEnable_P2.Text = "Enable";
             this.rdoWlistModeEnable_P2.Name = "rdoWlistModeEnable_P2";
             this.rdoWlistModeEnable_P2.CheckedChanged += new System.EventHandler(this.rdoWlistModeEnable_P2_CheckedChanged);
             //
             // rdoWlistModeDisable_P2
             //
-            this.rdoWlistModeDisable_P2.Location = new System.Drawing.Point(80, 20);
-            this.rdoWlistModeDisable_P2.AutoSize = true;
+            this.rdoWlistModeDisable_P2.Location = new System.Drawing.Point(78, 20);
+            this.rdoWlistModeDisable_P2.Size = new System.Drawing.Size(68, 22);
             this.rdoWlistModeDisable_P2.Text = "Disable";
             this.rdoWlistModeDisable_P2.Name = "rdoWlistModeDisable_P2";
             //
@@ -518,16 +518,16 @@ namespace I_7565_HS2_Utility
             //
             // rdoBlistModeEnable_P2
             //
-            this.rdoBlistModeEnable_P2.Location = new System.Drawing.Point(10, 20);
-            this.rdoBlistModeEnable_P2.AutoSize = true;
+            this.rdoBlistModeEnable_P2.Location = new System.Drawing.Point(8, 20);
+            this.rdoBlistModeEnable_P2.Size = new System.Drawing.Size(65, 22);
             this.rdoBlistModeEnable_P2.Text = "Enable";
             this.rdoBlistModeEnable_P2.Name = "rdoBlistModeEnable_P2";
             this.rdoBlistModeEnable_P2.CheckedChanged += new System.EventHandler(this.rdoBlistModeEnable_P2_CheckedChanged);
             //
             // rdoBlistModeDisable_P2
             //
-            this.rdoBlistModeDisable_P2.Location = new System.Drawing.Point(80, 20);
-            this.rdoBlistModeDisable_P2.AutoSize = true;
+            this.rdoBlistModeDisable_P2.Location = new System.Drawing.Point(78, 20);
+            this.rdoBlistModeDisable_P2.Size = new System.Drawing.Size(68, 22);
             this.rdoBlistModeDisable_P2.Text = "Disable";
             this.rdoBlistModeDisable_P2.Name = "rdoBlistModeDisable_P2";
             //
@@ -554,7 +554,7 @@ namespace I_7565_HS2_Utility
             // rdoCID_20A_P2
             //
             this.rdoCID_20A_P2.Location = new System.Drawing.Point(0, 0);
-            this.rdoCID_20A_P2.AutoSize = true;
+            this.rdoCID_20A_P2.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_20A_P2.Checked = true;
             this.rdoCID_20A_P2.Text = "11-bit";
             this.rdoCID_20A_P2.Name = "rdoCID_20A_P2";
@@ -562,8 +562,8 @@ namespace I_7565_HS2_Utility
             //
             // rdoCID_20B_P2
             //
-            this.rdoCID_20B_P2.Location = new System.Drawing.Point(70, 0);
-            this.rdoCID_20B_P2.AutoSize = true;
+            this.rdoCID_20B_P2.Location = new System.Drawing.Point(90, 0);
+            this.rdoCID_20B_P2.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_20B_P2.Text = "29-bit";
             this.rdoCID_20B_P2.Name = "rdoCID_20B_P2";
             //
@@ -578,15 +578,15 @@ namespace I_7565_HS2_Utility
             // rdoCID_Data_P2
             //
             this.rdoCID_Data_P2.Location = new System.Drawing.Point(0, 0);
-            this.rdoCID_Data_P2.AutoSize = true;
+            this.rdoCID_Data_P2.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_Data_P2.Checked = true;
             this.rdoCID_Data_P2.Text = "Data";
             this.rdoCID_Data_P2.Name = "rdoCID_Data_P2";
             //
             // rdoCID_RTR_P2
             //
-            this.rdoCID_RTR_P2.Location = new System.Drawing.Point(70, 0);
-            this.rdoCID_RTR_P2.AutoSize = true;
+            this.rdoCID_RTR_P2.Location = new System.Drawing.Point(90, 0);
+            this.rdoCID_RTR_P2.Size = new System.Drawing.Size(80, 22);
             this.rdoCID_RTR_P2.Text = "RTR";
             this.rdoCID_RTR_P2.Name = "rdoCID_RTR_P2";
             //

@@ -69,11 +69,6 @@ namespace I_7565_HS2_Utility.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        protected static void Call(object owner, string method, params object[] args)
-        {
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
-        }
-
         /// <summary>
         /// Pumps messages until the condition holds; fails after the time-out.
         /// </summary>

@@ -1,9 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CAN_HS_Net;
 using NUnit.Framework;
 
 namespace I_7565_HS2_Utility.Tests
@@ -13,7 +9,6 @@ namespace I_7565_HS2_Utility.Tests
     public class TransmitTests : FormTestBase
     {
         private readonly int port;
-        private readonly List<uint> received = new List<uint>();
 
         public TransmitTests(int port)
         {
@@ -48,6 +43,19 @@ namespace I_7565_HS2_Utility.Tests
         {
             System.Data.DataTable rows = port == 1 ? form.DataTable_CAN2RxDGV : form.DataTable_CAN1RxDGV;
             return rows.Rows.Cast<System.Data.DataRow>().Count(r => (string)r[2] == id);
+        }
+
+        /// <summary>
+        /// Waits for frames already under way, then checks that no more of this ID arrive;
+        /// returns how many did.
+        /// </summary>
+        private int AssertNoMoreArrive(string id)
+        {
+            Pump(200);
+            int arrived = Arrived(id);
+            Pump(300);
+            Assert.AreEqual(arrived, Arrived(id));
+            return arrived;
         }
 
         [Test]
@@ -143,11 +151,8 @@ namespace I_7565_HS2_Utility.Tests
             send.PerformClick();
             Assert.AreEqual("Send", send.Text);
             Assert.AreEqual("NONE", Cell(Table, 1, 14));
-            Pump(200);
-            int sent = Arrived("102");
-            Pump(300);
-            Assert.AreEqual(sent, Arrived("102"));
-            Assert.AreEqual(Arrived("101"), 1);
+            int sent = AssertNoMoreArrive("102");
+            Assert.AreEqual(1, Arrived("101"));
             Assert.AreEqual((1 + sent).ToString(), count.Text);
 
             P<Button>("btnSendMsg_Pn_ClrCnt").PerformClick();
@@ -186,10 +191,7 @@ namespace I_7565_HS2_Utility.Tests
             hwSend.PerformClick();
             Assert.AreEqual("HWSend", hwSend.Text);
             Assert.AreEqual("NONE", Cell(Table, 2, 14));
-            Pump(300);
-            int sent = Arrived("203");
-            Pump(300);
-            Assert.AreEqual(sent, Arrived("203"));
+            AssertNoMoreArrive("203");
 
             if (port == 1)
             {

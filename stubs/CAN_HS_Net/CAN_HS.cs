@@ -387,29 +387,12 @@ namespace CAN_HS_Net
         /// </summary>
         public static int CANHS_SetCANWhiteListCANID(UInt16 DevID, Byte CANPort, UInt16 Count, UInt32[] CANIDList)
         {
-            lock (sync)
-            {
-                int rc = Check(DevID, CANPort);
-                if (rc != CANHS_ERR_SUCCESS) return rc;
-                if (Count > MaxListCount || Count > CANIDList.Length) return CANHS_ERR_INVALID_PARAMETER;
-                ports[CANPort].Wlist = new UInt32[Count];
-                Array.Copy(CANIDList, ports[CANPort].Wlist, Count);
-                return CANHS_ERR_SUCCESS;
-            }
+            return SetList(DevID, CANPort, Count, CANIDList, true);
         }
 
         public static int CANHS_GetCANWhiteListCANID(UInt16 DevID, Byte CANPort, ref UInt16 Count, UInt32[] CANIDList)
         {
-            lock (sync)
-            {
-                int rc = Check(DevID, CANPort);
-                if (rc != CANHS_ERR_SUCCESS) return rc;
-                UInt32[] list = ports[CANPort].Wlist;
-                if (CANIDList.Length < list.Length) return CANHS_ERR_INVALID_PARAMETER;
-                list.CopyTo(CANIDList, 0);
-                Count = (UInt16)list.Length;
-                return CANHS_ERR_SUCCESS;
-            }
+            return GetList(DevID, CANPort, ref Count, CANIDList, true);
         }
 
         /// <summary>
@@ -417,24 +400,36 @@ namespace CAN_HS_Net
         /// </summary>
         public static int CANHS_SetCANBlackListCANID(UInt16 DevID, Byte CANPort, UInt16 Count, UInt32[] CANIDList)
         {
-            lock (sync)
-            {
-                int rc = Check(DevID, CANPort);
-                if (rc != CANHS_ERR_SUCCESS) return rc;
-                if (Count > MaxListCount || Count > CANIDList.Length) return CANHS_ERR_INVALID_PARAMETER;
-                ports[CANPort].Blist = new UInt32[Count];
-                Array.Copy(CANIDList, ports[CANPort].Blist, Count);
-                return CANHS_ERR_SUCCESS;
-            }
+            return SetList(DevID, CANPort, Count, CANIDList, false);
         }
 
         public static int CANHS_GetCANBlackListCANID(UInt16 DevID, Byte CANPort, ref UInt16 Count, UInt32[] CANIDList)
+        {
+            return GetList(DevID, CANPort, ref Count, CANIDList, false);
+        }
+
+        private static int SetList(UInt16 DevID, Byte CANPort, UInt16 Count, UInt32[] CANIDList, bool white)
         {
             lock (sync)
             {
                 int rc = Check(DevID, CANPort);
                 if (rc != CANHS_ERR_SUCCESS) return rc;
-                UInt32[] list = ports[CANPort].Blist;
+                if (Count > MaxListCount || Count > CANIDList.Length) return CANHS_ERR_INVALID_PARAMETER;
+                UInt32[] list = new UInt32[Count];
+                Array.Copy(CANIDList, list, Count);
+                if (white) ports[CANPort].Wlist = list;
+                else ports[CANPort].Blist = list;
+                return CANHS_ERR_SUCCESS;
+            }
+        }
+
+        private static int GetList(UInt16 DevID, Byte CANPort, ref UInt16 Count, UInt32[] CANIDList, bool white)
+        {
+            lock (sync)
+            {
+                int rc = Check(DevID, CANPort);
+                if (rc != CANHS_ERR_SUCCESS) return rc;
+                UInt32[] list = white ? ports[CANPort].Wlist : ports[CANPort].Blist;
                 if (CANIDList.Length < list.Length) return CANHS_ERR_INVALID_PARAMETER;
                 list.CopyTo(CANIDList, 0);
                 Count = (UInt16)list.Length;
