@@ -410,8 +410,9 @@ namespace I_7565_HS2_Utility
                     }
 
                     // Assigning ItemArray replaces the row's values in one step. An array with
-                    // more entries than the table has columns throws.
-                    DataTable_CAN1RxDGV.Rows[rowindex].ItemArray = rowdata;
+                    // more entries than the table has columns throws. ItemArray keeps a column's
+                    // old value for a null entry, so nulls (bytes past DLC) go in as DBNull.
+                    DataTable_CAN1RxDGV.Rows[rowindex].ItemArray = Array.ConvertAll(rowdata, v => v ?? DBNull.Value);
                     break;
 
                 case 2:
@@ -423,7 +424,7 @@ namespace I_7565_HS2_Utility
                         return;
                     }
 
-                    DataTable_CAN2RxDGV.Rows[rowindex].ItemArray = rowdata;
+                    DataTable_CAN2RxDGV.Rows[rowindex].ItemArray = Array.ConvertAll(rowdata, v => v ?? DBNull.Value);
                     break;
             }
         }

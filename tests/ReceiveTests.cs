@@ -54,7 +54,7 @@ namespace I_7565_HS2_Utility.Tests
                 return t - Math.Floor(t) > 0.02 && t - Math.Floor(t) < 0.06;
             }, "module time just past a whole second");
             SendFrom(2, 0, 0x200, 0, 2);
-            SendFrom(2, 0, 0x100, 0, 1);
+            SendFrom(2, 0, 0x100, 0, 1, 0x11);
             Thread.Sleep(150);
             SendFrom(2, 0, 0x100, 0, 3);
             Thread.Sleep(50);
@@ -62,7 +62,8 @@ namespace I_7565_HS2_Utility.Tests
             WaitFor(() => Get<TextBox>("txtRecvMsg_P1_RecvCnt").Text == "5", "count of all five frames");
 
             Assert.AreEqual(2, form.DataTable_CAN1RxDGV.Rows.Count);
-            Assert.AreEqual(new[] { "3", "100", "04" }, new[] { Cell(grid, 1, 0), Cell(grid, 1, 2), Cell(grid, 1, 5) });
+            // The ID's first frame had two bytes, the later ones one: D2 is empty again.
+            Assert.AreEqual(new[] { "3", "100", "1", "04", "" }, new[] { Cell(grid, 1, 0), Cell(grid, 1, 2), Cell(grid, 1, 4), Cell(grid, 1, 5), Cell(grid, 1, 6) });
             Match m = Regex.Match(Cell(grid, 1, 13), @"^(\d+\.\d{4}) \((\d+\.\d{4})/(\d+\.\d{4})\)$");
             Assert.IsTrue(m.Success, Cell(grid, 1, 13));
             double last = double.Parse(m.Groups[1].Value), max = double.Parse(m.Groups[2].Value), min = double.Parse(m.Groups[3].Value);
