@@ -233,6 +233,16 @@ namespace I_7565_HS2_Utility.Tests
             WaitFor(() => form.DataTable_CAN1RxDGV != null && form.DataTable_CAN2RxDGV != null
                           && Get<DataGridView>("dgvRecvMsg_P1").RowCount == 100000 && Get<DataGridView>("dgvRecvMsg_P2").RowCount == 100000,
                     "receive grids", 120000);
+            // Under Mono a control on a tab never shown has no handle and answers InvokeRequired
+            // false, so that port's reader would fill its receive table from its own thread while
+            // a test reads it. Showing each tab once, as a user looks at both ports, gives the
+            // controls their handles: both readers then hand their rows to this thread.
+            TabControl tabs = Get<TabControl>("tabCtl_CANPort");
+            tabs.SelectedIndex = 1;
+            Application.DoEvents();
+            tabs.SelectedIndex = 0;
+            Application.DoEvents();
+            Assert.IsTrue(Get<DataGridView>("dgvRecvMsg_P2").IsHandleCreated && Get<TextBox>("txtRecvMsg_P2_RecvCnt").IsHandleCreated);
         }
     }
 }
