@@ -117,7 +117,11 @@ namespace I_7565_HS2_Utility
                         {
                             ((mainForm)Owner).tspDisconnect_Click(null, null);
                         }
+                        else
+                            lstResponse.Items.Add(string.Format("Close Device error, iRet=0x{0:X}", iRet));
                     }
+                    else
+                        lstResponse.Items.Add(string.Format("Reset Module error, iRet=0x{0:X}", iRet));
                     break;
             }
 

@@ -272,11 +272,13 @@ namespace I_7565_HS2_Utility
             {
                 // The second argument is the port number, 1 here and 2 in the port-2 handlers.
                 iRet = CAN_HS.CANHS_SetCANWhiteListMode(CANHS_DEVID, 1, CAN1WlistEnableMode);
-                // Any nonzero return counts as failure. The field goes back to the backup, so it
-                // keeps the last value the device call succeeded with.
+                // Any nonzero return counts as failure. The field and the radio buttons go back
+                // to the last value the device call succeeded with, and the code is shown.
                 if (iRet != 0)
                 {
                     CAN1WlistEnableMode = tmpWlistEnable;
+                    (CAN1WlistEnableMode == 1 ? rdoWlistModeEnable_P1 : rdoWlistModeDisable_P1).Checked = true;
+                    MessageBox.Show(string.Format("Set CAN whitelist mode error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -307,6 +309,8 @@ namespace I_7565_HS2_Utility
                 if (iRet != 0)
                 {
                     CAN1BlistEnableMode = tmpBlistEnable;
+                    (CAN1BlistEnableMode == 1 ? rdoBlistModeEnable_P1 : rdoBlistModeDisable_P1).Checked = true;
+                    MessageBox.Show(string.Format("Set CAN blacklist mode error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -337,6 +341,8 @@ namespace I_7565_HS2_Utility
                 if (iRet != 0)
                 {
                     CAN2WlistEnableMode = tmpWlistEnable;
+                    (CAN2WlistEnableMode == 1 ? rdoWlistModeEnable_P2 : rdoWlistModeDisable_P2).Checked = true;
+                    MessageBox.Show(string.Format("Set CAN whitelist mode error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -367,6 +373,8 @@ namespace I_7565_HS2_Utility
                 if (iRet != 0)
                 {
                     CAN2BlistEnableMode = tmpBlistEnable;
+                    (CAN2BlistEnableMode == 1 ? rdoBlistModeEnable_P2 : rdoBlistModeDisable_P2).Checked = true;
+                    MessageBox.Show(string.Format("Set CAN blacklist mode error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

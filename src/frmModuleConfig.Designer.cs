@@ -399,9 +399,11 @@ namespace I_7565_HS2_Utility
                                         CAN1WlistFrame[i].str_frame,
                                         CAN1WlistFrame[i].str_canid
                                         );
+                                    // Counted per row added, so the count matches the grid
+                                    // even when the file names more IDs than it holds.
+                                    CAN1WlistDGV_RowNo++;
                                 }
                             }
-                            CAN1WlistDGV_RowNo = ListNum;
                         }
                         else if (this.tabctlCANIDlist_P1.SelectedTab == this.tabctlCANIDlist_P1.TabPages["tabPageBlist_P1"])
                         {
@@ -461,9 +463,9 @@ namespace I_7565_HS2_Utility
                                         CAN1BlistFrame[i].str_frame,
                                         CAN1BlistFrame[i].str_canid
                                         );
+                                    CAN1BlistDGV_RowNo++;
                                 }
                             }
-                            CAN1BlistDGV_RowNo = ListNum;
                         }
                     }
                     catch (Exception ex)
@@ -558,9 +560,9 @@ namespace I_7565_HS2_Utility
                                         CAN2WlistFrame[i].str_frame,
                                         CAN2WlistFrame[i].str_canid
                                         );
+                                    CAN2WlistDGV_RowNo++;
                                 }
                             }
-                            CAN2WlistDGV_RowNo = ListNum;
                         }
                         else if (this.tabctlCANIDlist_P2.SelectedTab == this.tabctlCANIDlist_P2.TabPages["tabPageBlist_P2"])
                         {
@@ -620,9 +622,9 @@ namespace I_7565_HS2_Utility
                                         CAN2BlistFrame[i].str_frame,
                                         CAN2BlistFrame[i].str_canid
                                         );
+                                    CAN2BlistDGV_RowNo++;
                                 }
                             }
-                            CAN2BlistDGV_RowNo = ListNum;
                         }
                     }
                     catch (Exception ex)
@@ -641,8 +643,7 @@ namespace I_7565_HS2_Utility
             if (key >= '0' && key <= '9' ||
                 key >= 'A' && key <= 'F' ||
                 key >= 'a' && key <= 'f' ||
-                key == '\b' ||
-                key == ',')
+                key == '\b')
             {
                 
             }

@@ -271,7 +271,7 @@ namespace I_7565_HS2_Utility
         // 輸入文字格式的限制，在 txtSendMsg_P1_ID
 		private void txtSendMsg_P1_ID_KeyPress(System.Object sender, KeyPressEventArgs e)
 		{
-			// Accepted keys are backspace (char 8), 0-9, a-f, A-F and comma. Every other key
+			// Accepted keys are backspace (char 8), 0-9, a-f and A-F. Every other key
 			// press, including other control characters, is dropped by setting Handled. Text
 			// assigned by code does not pass through this filter.
 			char cKeyChar = e.KeyChar;
@@ -284,10 +284,7 @@ namespace I_7565_HS2_Utility
 					{
 						if (cKeyChar < '0' || cKeyChar > '9')
 						{
-							if (cKeyChar != Convert.ToChar(","))
-							{
-								e.Handled = true;
-							}
+							e.Handled = true;
 						}
 					}
 				}
@@ -297,7 +294,7 @@ namespace I_7565_HS2_Utility
         // 輸入文字格式的限制，在 txtSendMsg_P1_D1
 		private void txtSendMsg_P1_D1_KeyPress(System.Object sender, KeyPressEventArgs e)
 		{
-			// This is the same filter as the ID box: hex digits, comma and backspace.
+			// This is the same filter as the ID box: hex digits and backspace.
 			char cKeyChar = e.KeyChar;
 			// 含 Backspace
 			if (cKeyChar != (char) 8)
@@ -308,10 +305,7 @@ namespace I_7565_HS2_Utility
 					{
 						if (cKeyChar < '0' || cKeyChar > '9')
 						{
-							if (cKeyChar != Convert.ToChar(","))
-							{
-								e.Handled = true;
-							}
+							e.Handled = true;
 						}
 					}
 				}
@@ -689,17 +683,19 @@ namespace I_7565_HS2_Utility
 		}
 
 		/// <summary>
-		/// Accepted keys are backspace, digits and '.', so a decimal number can be entered.
+		/// Accepted keys are backspace, digits and '.', so a decimal number can be entered. A '.'
+		/// is dropped when the text outside the selection already holds one: Add can't read two.
 		/// </summary>
 		private void txtSendMsg_P1_Timer_KeyPress(System.Object sender, KeyPressEventArgs e)
 		{
 			char cKeyChar = e.KeyChar;
+			TextBox box = (TextBox) sender;
 			// 含 Backspace
 			if (cKeyChar != (char) 8)
 			{
 				if (cKeyChar < '0' || cKeyChar > '9')
 				{
-					if (cKeyChar != '.')
+					if (cKeyChar != '.' || box.Text.Remove(box.SelectionStart, box.SelectionLength).Contains("."))
 					{
 						e.Handled = true;
 					}
@@ -733,6 +729,8 @@ namespace I_7565_HS2_Utility
 		//*********************************************
 		private void dgvSendMsg_P1_CellClick(System.Object sender, DataGridViewCellEventArgs e)
 		{
+			// A click on a column header gives row -1; the row selected before stays selected.
+			if (e.RowIndex < 0) return;
 			// Set HWSend DataGridView 目前所點選的資料行編號。
 			CAN1TxDGV_SelectedRowNo = e.RowIndex;
 
@@ -800,6 +798,7 @@ namespace I_7565_HS2_Utility
 
 		private void dgvSendMsg_P2_CellClick(System.Object sender, DataGridViewCellEventArgs e)
 		{
+			if (e.RowIndex < 0) return;
 			CAN2TxDGV_SelectedRowNo = e.RowIndex;
 			// To Know HWSend DataGridView is user to click which one Row-ID
 			switch (CAN2TxFrame[CAN2TxDGV_SelectedRowNo].Status)

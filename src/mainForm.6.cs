@@ -704,8 +704,8 @@ namespace I_7565_HS2_Utility
         }
 
         /// <summary>
-        /// PadLeft(1, '0') only changes empty text, turning "" into "0", so Convert.ToUInt32 in the
-        /// hardware-send handler never sees an empty box. Text such as "12" stays "12".
+        /// PadLeft(1, '0') only changes empty text, turning "" into "0", so the hardware-send
+        /// handler never sees an empty box. Text such as "12" stays "12".
         /// </summary>
         private void txtHWSendCnt_P1_Leave(object sender, EventArgs e)
         {
@@ -737,10 +737,9 @@ namespace I_7565_HS2_Utility
                 {
                     if (chkHWSendCnt_P1.Checked == true)
                     {
-                        // Convert.ToUInt32 relies on the box holding digits only, which the
-                        // KeyPress and Leave handlers keep. A value over uint.MaxValue still
-                        // throws.
-                        hwsendcnt = Convert.ToUInt32(txtHWSendCnt_P1.Text);
+                        // A box that holds no count (empty, or over uint.MaxValue) gives 0, so
+                        // the row stays as it was, as with the count box unchecked.
+                        UInt32.TryParse(txtHWSendCnt_P1.Text, out hwsendcnt);
                     }
                     else
                     {
@@ -786,11 +785,11 @@ namespace I_7565_HS2_Utility
                             {
                                 if (CAN1TxFrame[indx].Status == (byte)CANTxStatus.HWSending)
                                 {
-                                    strstatus = Convert.ToString(CANTxStatus.HWSendStart);
+                                    strstatus = Convert.ToString(CANTxStatus.HWSending);
                                 }
                                 else
                                 {
-                                    strstatus = Convert.ToString(CANTxStatus.HWSending);
+                                    strstatus = Convert.ToString(CANTxStatus.HWSendStart);
                                 }
                             }
                             #endregion

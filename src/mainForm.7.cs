@@ -32,7 +32,7 @@ namespace I_7565_HS2_Utility
 				{
 					if (chkHWSendCnt_P2.Checked) 
 					{ 
-						hwSendCnt = Convert.ToUInt32(txtHWSendCnt_P2.Text); 
+						UInt32.TryParse(txtHWSendCnt_P2.Text, out hwSendCnt); 
 					}
 					else									
 					{ 
@@ -76,15 +76,15 @@ namespace I_7565_HS2_Utility
 							}
 							else
 							{
-								// If stopping fails, the row's Status is kept but the grid shows
-								// the other of the two hardware states.
+								// If stopping fails, the row's Status is kept and the grid shows
+								// it.
 								if (CAN2TxFrame[rowNo].Status == (int)CANTxStatus.HWSending)
 								{
-									strStatus = Convert.ToString(CANTxStatus.HWSendStart);
+									strStatus = Convert.ToString(CANTxStatus.HWSending);
 								}
 								else
 								{
-									strStatus = Convert.ToString(CANTxStatus.HWSending);
+									strStatus = Convert.ToString(CANTxStatus.HWSendStart);
 								}
 							}
 							break;

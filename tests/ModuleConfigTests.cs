@@ -104,6 +104,7 @@ namespace I_7565_HS2_Utility.Tests
             WithModuleConfig(dlg =>
             {
                 DataGridView list = Get<DataGridView>(dlg, "dgvCANIDWlist_P1");
+                Assert.IsFalse(Type(Get<TextBox>(dlg, "txtCANFilterID_P1"), ','));
                 AddFilterID(dlg, 1, "123");
                 AddFilterID(dlg, 1, "100", bits29: true, rtr: true);
                 AddFilterID(dlg, 1, "10", rtr: true);

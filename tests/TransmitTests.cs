@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -66,8 +67,10 @@ namespace I_7565_HS2_Utility.Tests
 
             // Input rules: hex keys only, clamped and padded IDs, upper-case padded data bytes.
             Assert.IsTrue(Type(id, 'a') && Type(id, 'F') && Type(id, '7') && Type(id, '\b'));
-            Assert.IsFalse(Type(id, 'g') || Type(id, ' ') || Type(d1, 'x') || Type(P<TextBox>("txtSendMsg_Pn_Timer"), 'a'));
+            Assert.IsFalse(Type(id, 'g') || Type(id, ' ') || Type(id, ',') || Type(d1, 'x') || Type(d1, ',') || Type(P<TextBox>("txtSendMsg_Pn_Timer"), 'a'));
             Assert.IsTrue(Type(P<TextBox>("txtSendMsg_Pn_Timer"), '.') && Type(P<TextBox>("txtHWSendCnt_Pn"), '5'));
+            P<TextBox>("txtSendMsg_Pn_Timer").Text = "1.5";
+            Assert.IsFalse(Type(P<TextBox>("txtSendMsg_Pn_Timer"), '.'));
             Assert.IsFalse(Type(P<TextBox>("txtHWSendCnt_Pn"), '.'));
             id.Text = "800";
             Assert.AreEqual("7FF", id.Text);
@@ -106,6 +109,11 @@ namespace I_7565_HS2_Utility.Tests
             ClickCell(Table, 0);
             Assert.AreEqual(new[] { "100", "5A", "0.1" }, new[] { id.Text, d1.Text, P<TextBox>("txtSendMsg_Pn_Timer").Text });
             Assert.AreEqual(1, P<ComboBox>("cboSendMsg_Pn_DLC").SelectedIndex);
+            // On .NET a column header click raises CellClick with row -1 (Mono's grid raises
+            // none); the selected row stays.
+            form.GetType().GetMethod("dgvSendMsg_P" + port + "_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { Table, new DataGridViewCellEventArgs(0, -1) });
+            Assert.AreEqual(0, port == 1 ? form.CAN1TxDGV_SelectedRowNo : form.CAN2TxDGV_SelectedRowNo);
 
             // Modify the clicked row.
             ClickCell(Table, 2);
@@ -188,6 +196,11 @@ namespace I_7565_HS2_Utility.Tests
             ClickCell(Table, 2);
             hwSend.PerformClick();
             WaitFor(() => Arrived("203") >= 2, "hardware frames");
+            hwSend.PerformClick();
+            Assert.AreEqual("HWSend", hwSend.Text);
+            Assert.AreEqual("NONE", Cell(Table, 2, 14));
+            // A count past UInt32 starts nothing, as an unchecked count does.
+            P<TextBox>("txtHWSendCnt_Pn").Text = "4294967296";
             hwSend.PerformClick();
             Assert.AreEqual("HWSend", hwSend.Text);
             Assert.AreEqual("NONE", Cell(Table, 2, 14));
