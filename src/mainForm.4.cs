@@ -704,11 +704,12 @@ namespace I_7565_HS2_Utility
 		}
 
 		/// <summary>
-		/// PadLeft(1) changes only an empty box, which becomes "0".
+		/// A trailing '.' is dropped and PadLeft(1) changes only an empty box, so "5." becomes "5"
+		/// and "" or a lone "." becomes "0", which Add can read.
 		/// </summary>
 		private void txtSendMsg_P1_Timer_Leave(System.Object sender, EventArgs e)
 		{
-			((TextBox) sender).Text = ((TextBox) sender).Text.PadLeft(1, '0');
+			((TextBox) sender).Text = ((TextBox) sender).Text.TrimEnd('.').PadLeft(1, '0');
 		}
 
 		private void btnSendMsg_P1_ClrCnt_Click(System.Object sender, System.EventArgs e)

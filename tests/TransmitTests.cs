@@ -71,6 +71,9 @@ namespace I_7565_HS2_Utility.Tests
             Assert.IsTrue(Type(P<TextBox>("txtSendMsg_Pn_Timer"), '.') && Type(P<TextBox>("txtHWSendCnt_Pn"), '5'));
             P<TextBox>("txtSendMsg_Pn_Timer").Text = "1.5";
             Assert.IsFalse(Type(P<TextBox>("txtSendMsg_Pn_Timer"), '.'));
+            P<TextBox>("txtSendMsg_Pn_Timer").Text = ".";
+            Leave(P<TextBox>("txtSendMsg_Pn_Timer"));
+            Assert.AreEqual("0", P<TextBox>("txtSendMsg_Pn_Timer").Text);
             Assert.IsFalse(Type(P<TextBox>("txtHWSendCnt_Pn"), '.'));
             id.Text = "800";
             Assert.AreEqual("7FF", id.Text);
