@@ -69,5 +69,5 @@ namespace I_7565_HS2_Utility
 
     public enum ColumnIndex { RxIndex, RxMODE, RxID, RxRTR, RxDLC, RxD0, RxD1, RxD2, RxD3, RxD4, RxD5, RxD6, RxD7, RxTimeStamp }
 
-    public enum CANTxStatus { NONE = 0, Sending = 1, HWSending = 2, HWSendStart = 3, Ready = NONE, SendOver = Sending }
+    public enum CANTxStatus { NONE = 0, Sending = 1, HWSending = 2, HWSendStart = 3 }
 }

@@ -41,8 +41,8 @@ namespace I_7565_HS2_Utility
 				
 					switch (CAN2TxFrame[rowNo].Status)
 					{
-						case (int)CANTxStatus.Ready:
-						case (int)CANTxStatus.SendOver:
+						case (int)CANTxStatus.NONE:
+						case (int)CANTxStatus.Sending:
 							// Starting needs the module to be out of hardware send mode and a
 							// count above zero. An unchecked count box gives 0, so the row then
 							// shows NONE and stays as it was.
@@ -54,7 +54,7 @@ namespace I_7565_HS2_Utility
 								// The start branch makes no device call; only the row's count and
 								// status are stored.
 								CAN2TxFrame[rowNo].HWSendCnt = hwSendCnt;
-								CAN2TxFrame[rowNo].Status = (byte)CANTxStatus.HWSending;
+								CAN2TxFrame[rowNo].Status = (int)CANTxStatus.HWSending;
 							}
 							else
 							{
@@ -65,14 +65,14 @@ namespace I_7565_HS2_Utility
 						case (int)CANTxStatus.HWSending:
 						case (int)CANTxStatus.HWSendStart:
 							// Writing mode 0 stops hardware sending on port 2. Only on success
-							// does the row go back to Ready.
+							// does the row go back to NONE.
 							ret = CAN_HS.CANHS_SetCANHWSendMode(CANHS_DEVID, (byte)CAN_HS.CANPORT.CHANNEL_P2, 0);
 
 							if (ret == CAN_HS.CANHS_ERR_SUCCESS)
 							{
 								strStatus = Convert.ToString(CANTxStatus.NONE);
 								SetCANTx_HWSendBtnText((byte)CAN_HS.CANPORT.CHANNEL_P2, "HWSend");
-								CAN2TxFrame[rowNo].Status = (byte)CANTxStatus.Ready;
+								CAN2TxFrame[rowNo].Status = (int)CANTxStatus.NONE;
 							}
 							else
 							{
@@ -89,12 +89,12 @@ namespace I_7565_HS2_Utility
 							}
 							break;
 
-						// Any other status resets the row to Ready and puts the button text back
+						// Any other status resets the row to NONE and puts the button text back
 						// to HWSend.
 						default:
 							strStatus = Convert.ToString(CANTxStatus.NONE);
 							SetCANTx_HWSendBtnText((byte)CAN_HS.CANPORT.CHANNEL_P2, "HWSend");
-							CAN2TxFrame[rowNo].Status = (byte)CANTxStatus.Ready;
+							CAN2TxFrame[rowNo].Status = (int)CANTxStatus.NONE;
 							break;
 					}
 				}
@@ -104,7 +104,7 @@ namespace I_7565_HS2_Utility
 					strStatus = Convert.ToString(CANTxStatus.HWSending);
 					SetCANTx_HWSendBtnText((byte)CAN_HS.CANPORT.CHANNEL_P2, "HWStop");
 					CAN2TxFrame[rowNo].HWSendCnt = hwSendCnt;
-					CAN2TxFrame[rowNo].Status = (byte)CANTxStatus.HWSending;
+					CAN2TxFrame[rowNo].Status = (int)CANTxStatus.HWSending;
 				}
 
 				// MODE 0 shows the ID as 3 hex digits, otherwise 8. For example, 0x123 gives "123"
