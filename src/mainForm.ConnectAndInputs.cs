@@ -336,22 +336,22 @@ namespace I_7565_HS2_Utility
 		{
 			if (cboSendMsg_P1_Mode.SelectedIndex == 0)
 			{
-				((TextBox) txtSendMsg_P1_ID).Text = ((TextBox) txtSendMsg_P1_ID).Text.PadLeft(3, '0');
+				txtSendMsg_P1_ID.Text = txtSendMsg_P1_ID.Text.PadLeft(3, '0');
 			}
 			else
 			{
-				((TextBox) txtSendMsg_P1_ID).Text = ((TextBox) txtSendMsg_P1_ID).Text.PadLeft(8, '0');
+				txtSendMsg_P1_ID.Text = txtSendMsg_P1_ID.Text.PadLeft(8, '0');
 			}
 		}
 		private void txtSendMsg_P2_ID_Leave(System.Object sender, EventArgs e)
 		{
 			if (cboSendMsg_P2_Mode.SelectedIndex == 0)
 			{
-				((TextBox) txtSendMsg_P2_ID).Text = ((TextBox) txtSendMsg_P2_ID).Text.PadLeft(3, '0');
+				txtSendMsg_P2_ID.Text = txtSendMsg_P2_ID.Text.PadLeft(3, '0');
 			}
 			else
 			{
-				((TextBox) txtSendMsg_P2_ID).Text = ((TextBox) txtSendMsg_P2_ID).Text.PadLeft(8, '0');
+				txtSendMsg_P2_ID.Text = txtSendMsg_P2_ID.Text.PadLeft(8, '0');
 			}
 		}
 
@@ -381,8 +381,8 @@ namespace I_7565_HS2_Utility
 					}
 				}
 			}
-			((TextBox) txtSendMsg_P1_ID).Text = ((TextBox) txtSendMsg_P1_ID).Text.ToUpper();
-			((TextBox) txtSendMsg_P1_ID).SelectionStart = ((TextBox) txtSendMsg_P1_ID).Text.Length;
+			txtSendMsg_P1_ID.Text = txtSendMsg_P1_ID.Text.ToUpper();
+			txtSendMsg_P1_ID.SelectionStart = txtSendMsg_P1_ID.Text.Length;
 		}
 
 		private void txtSendMsg_P2_ID_TextChanged(System.Object sender, System.EventArgs e)
@@ -406,8 +406,8 @@ namespace I_7565_HS2_Utility
 					}
 				}
 			}
-			((TextBox) txtSendMsg_P2_ID).Text = ((TextBox) txtSendMsg_P2_ID).Text.ToUpper();
-			((TextBox) txtSendMsg_P2_ID).SelectionStart = ((TextBox) txtSendMsg_P2_ID).Text.Length;
+			txtSendMsg_P2_ID.Text = txtSendMsg_P2_ID.Text.ToUpper();
+			txtSendMsg_P2_ID.SelectionStart = txtSendMsg_P2_ID.Text.Length;
 		}
 
 		/// <summary>
@@ -424,12 +424,12 @@ namespace I_7565_HS2_Utility
 			if (cboSendMsg_P1_Mode.SelectedIndex == 0)
 			{
 				txtSendMsg_P1_ID.MaxLength = 3;
-				((TextBox) txtSendMsg_P1_ID).Text = Convert.ToString(Tmp_ID, 16).PadLeft(3, '0');
+				txtSendMsg_P1_ID.Text = Convert.ToString(Tmp_ID, 16).PadLeft(3, '0');
 			}
 			else
 			{
 				txtSendMsg_P1_ID.MaxLength = 8;
-				((TextBox) txtSendMsg_P1_ID).Text = Convert.ToString(Tmp_ID, 16).PadLeft(8, '0');
+				txtSendMsg_P1_ID.Text = Convert.ToString(Tmp_ID, 16).PadLeft(8, '0');
 			}
 		}
 		/// <summary>
@@ -444,12 +444,12 @@ namespace I_7565_HS2_Utility
 			if (cboSendMsg_P2_Mode.SelectedIndex == 0)
 			{
 				txtSendMsg_P2_ID.MaxLength = 3;
-				((TextBox) txtSendMsg_P2_ID).Text = Convert.ToString(Tmp_ID, 16).PadLeft(3, '0');
+				txtSendMsg_P2_ID.Text = Convert.ToString(Tmp_ID, 16).PadLeft(3, '0');
 			}
 			else
 			{
 				txtSendMsg_P2_ID.MaxLength = 8;
-				((TextBox) txtSendMsg_P2_ID).Text = Convert.ToString(Tmp_ID, 16).PadLeft(8, '0');
+				txtSendMsg_P2_ID.Text = Convert.ToString(Tmp_ID, 16).PadLeft(8, '0');
 			}
 		}
 
@@ -467,107 +467,107 @@ namespace I_7565_HS2_Utility
 				switch (cboSendMsg_P1_DLC.SelectedIndex)
 				{
 					case 0:
-						((TextBox) txtSendMsg_P1_D1).Enabled = false;
-						((TextBox) txtSendMsg_P1_D2).Enabled = false;
-						((TextBox) txtSendMsg_P1_D3).Enabled = false;
-						((TextBox) txtSendMsg_P1_D4).Enabled = false;
-						((TextBox) txtSendMsg_P1_D5).Enabled = false;
-						((TextBox) txtSendMsg_P1_D6).Enabled = false;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = false;
+						txtSendMsg_P1_D2.Enabled = false;
+						txtSendMsg_P1_D3.Enabled = false;
+						txtSendMsg_P1_D4.Enabled = false;
+						txtSendMsg_P1_D5.Enabled = false;
+						txtSendMsg_P1_D6.Enabled = false;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 1:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = false;
-						((TextBox) txtSendMsg_P1_D3).Enabled = false;
-						((TextBox) txtSendMsg_P1_D4).Enabled = false;
-						((TextBox) txtSendMsg_P1_D5).Enabled = false;
-						((TextBox) txtSendMsg_P1_D6).Enabled = false;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = false;
+						txtSendMsg_P1_D3.Enabled = false;
+						txtSendMsg_P1_D4.Enabled = false;
+						txtSendMsg_P1_D5.Enabled = false;
+						txtSendMsg_P1_D6.Enabled = false;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 2:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = false;
-						((TextBox) txtSendMsg_P1_D4).Enabled = false;
-						((TextBox) txtSendMsg_P1_D5).Enabled = false;
-						((TextBox) txtSendMsg_P1_D6).Enabled = false;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = false;
+						txtSendMsg_P1_D4.Enabled = false;
+						txtSendMsg_P1_D5.Enabled = false;
+						txtSendMsg_P1_D6.Enabled = false;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 3:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = true;
-						((TextBox) txtSendMsg_P1_D4).Enabled = false;
-						((TextBox) txtSendMsg_P1_D5).Enabled = false;
-						((TextBox) txtSendMsg_P1_D6).Enabled = false;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = true;
+						txtSendMsg_P1_D4.Enabled = false;
+						txtSendMsg_P1_D5.Enabled = false;
+						txtSendMsg_P1_D6.Enabled = false;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 4:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = true;
-						((TextBox) txtSendMsg_P1_D4).Enabled = true;
-						((TextBox) txtSendMsg_P1_D5).Enabled = false;
-						((TextBox) txtSendMsg_P1_D6).Enabled = false;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = true;
+						txtSendMsg_P1_D4.Enabled = true;
+						txtSendMsg_P1_D5.Enabled = false;
+						txtSendMsg_P1_D6.Enabled = false;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 5:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = true;
-						((TextBox) txtSendMsg_P1_D4).Enabled = true;
-						((TextBox) txtSendMsg_P1_D5).Enabled = true;
-						((TextBox) txtSendMsg_P1_D6).Enabled = false;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = true;
+						txtSendMsg_P1_D4.Enabled = true;
+						txtSendMsg_P1_D5.Enabled = true;
+						txtSendMsg_P1_D6.Enabled = false;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 6:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = true;
-						((TextBox) txtSendMsg_P1_D4).Enabled = true;
-						((TextBox) txtSendMsg_P1_D5).Enabled = true;
-						((TextBox) txtSendMsg_P1_D6).Enabled = true;
-						((TextBox) txtSendMsg_P1_D7).Enabled = false;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = true;
+						txtSendMsg_P1_D4.Enabled = true;
+						txtSendMsg_P1_D5.Enabled = true;
+						txtSendMsg_P1_D6.Enabled = true;
+						txtSendMsg_P1_D7.Enabled = false;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 7:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = true;
-						((TextBox) txtSendMsg_P1_D4).Enabled = true;
-						((TextBox) txtSendMsg_P1_D5).Enabled = true;
-						((TextBox) txtSendMsg_P1_D6).Enabled = true;
-						((TextBox) txtSendMsg_P1_D7).Enabled = true;
-						((TextBox) txtSendMsg_P1_D8).Enabled = false;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = true;
+						txtSendMsg_P1_D4.Enabled = true;
+						txtSendMsg_P1_D5.Enabled = true;
+						txtSendMsg_P1_D6.Enabled = true;
+						txtSendMsg_P1_D7.Enabled = true;
+						txtSendMsg_P1_D8.Enabled = false;
 						break;
 					case 8:
-						((TextBox) txtSendMsg_P1_D1).Enabled = true;
-						((TextBox) txtSendMsg_P1_D2).Enabled = true;
-						((TextBox) txtSendMsg_P1_D3).Enabled = true;
-						((TextBox) txtSendMsg_P1_D4).Enabled = true;
-						((TextBox) txtSendMsg_P1_D5).Enabled = true;
-						((TextBox) txtSendMsg_P1_D6).Enabled = true;
-						((TextBox) txtSendMsg_P1_D7).Enabled = true;
-						((TextBox) txtSendMsg_P1_D8).Enabled = true;
+						txtSendMsg_P1_D1.Enabled = true;
+						txtSendMsg_P1_D2.Enabled = true;
+						txtSendMsg_P1_D3.Enabled = true;
+						txtSendMsg_P1_D4.Enabled = true;
+						txtSendMsg_P1_D5.Enabled = true;
+						txtSendMsg_P1_D6.Enabled = true;
+						txtSendMsg_P1_D7.Enabled = true;
+						txtSendMsg_P1_D8.Enabled = true;
 						break;
 				}
 			}
 			else   // Remote Frame
 			{
-				((TextBox) txtSendMsg_P1_D1).Enabled = false;
-				((TextBox) txtSendMsg_P1_D2).Enabled = false;
-				((TextBox) txtSendMsg_P1_D3).Enabled = false;
-				((TextBox) txtSendMsg_P1_D4).Enabled = false;
-				((TextBox) txtSendMsg_P1_D5).Enabled = false;
-				((TextBox) txtSendMsg_P1_D6).Enabled = false;
-				((TextBox) txtSendMsg_P1_D7).Enabled = false;
-				((TextBox) txtSendMsg_P1_D8).Enabled = false;
+				txtSendMsg_P1_D1.Enabled = false;
+				txtSendMsg_P1_D2.Enabled = false;
+				txtSendMsg_P1_D3.Enabled = false;
+				txtSendMsg_P1_D4.Enabled = false;
+				txtSendMsg_P1_D5.Enabled = false;
+				txtSendMsg_P1_D6.Enabled = false;
+				txtSendMsg_P1_D7.Enabled = false;
+				txtSendMsg_P1_D8.Enabled = false;
 			}
 		}
 
@@ -578,107 +578,107 @@ namespace I_7565_HS2_Utility
 				switch (cboSendMsg_P2_DLC.SelectedIndex)
 				{
 					case 0:
-						((TextBox) txtSendMsg_P2_D1).Enabled = false;
-						((TextBox) txtSendMsg_P2_D2).Enabled = false;
-						((TextBox) txtSendMsg_P2_D3).Enabled = false;
-						((TextBox) txtSendMsg_P2_D4).Enabled = false;
-						((TextBox) txtSendMsg_P2_D5).Enabled = false;
-						((TextBox) txtSendMsg_P2_D6).Enabled = false;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = false;
+						txtSendMsg_P2_D2.Enabled = false;
+						txtSendMsg_P2_D3.Enabled = false;
+						txtSendMsg_P2_D4.Enabled = false;
+						txtSendMsg_P2_D5.Enabled = false;
+						txtSendMsg_P2_D6.Enabled = false;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 1:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = false;
-						((TextBox) txtSendMsg_P2_D3).Enabled = false;
-						((TextBox) txtSendMsg_P2_D4).Enabled = false;
-						((TextBox) txtSendMsg_P2_D5).Enabled = false;
-						((TextBox) txtSendMsg_P2_D6).Enabled = false;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = false;
+						txtSendMsg_P2_D3.Enabled = false;
+						txtSendMsg_P2_D4.Enabled = false;
+						txtSendMsg_P2_D5.Enabled = false;
+						txtSendMsg_P2_D6.Enabled = false;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 2:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = false;
-						((TextBox) txtSendMsg_P2_D4).Enabled = false;
-						((TextBox) txtSendMsg_P2_D5).Enabled = false;
-						((TextBox) txtSendMsg_P2_D6).Enabled = false;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = false;
+						txtSendMsg_P2_D4.Enabled = false;
+						txtSendMsg_P2_D5.Enabled = false;
+						txtSendMsg_P2_D6.Enabled = false;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 3:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = true;
-						((TextBox) txtSendMsg_P2_D4).Enabled = false;
-						((TextBox) txtSendMsg_P2_D5).Enabled = false;
-						((TextBox) txtSendMsg_P2_D6).Enabled = false;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = true;
+						txtSendMsg_P2_D4.Enabled = false;
+						txtSendMsg_P2_D5.Enabled = false;
+						txtSendMsg_P2_D6.Enabled = false;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 4:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = true;
-						((TextBox) txtSendMsg_P2_D4).Enabled = true;
-						((TextBox) txtSendMsg_P2_D5).Enabled = false;
-						((TextBox) txtSendMsg_P2_D6).Enabled = false;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = true;
+						txtSendMsg_P2_D4.Enabled = true;
+						txtSendMsg_P2_D5.Enabled = false;
+						txtSendMsg_P2_D6.Enabled = false;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 5:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = true;
-						((TextBox) txtSendMsg_P2_D4).Enabled = true;
-						((TextBox) txtSendMsg_P2_D5).Enabled = true;
-						((TextBox) txtSendMsg_P2_D6).Enabled = false;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = true;
+						txtSendMsg_P2_D4.Enabled = true;
+						txtSendMsg_P2_D5.Enabled = true;
+						txtSendMsg_P2_D6.Enabled = false;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 6:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = true;
-						((TextBox) txtSendMsg_P2_D4).Enabled = true;
-						((TextBox) txtSendMsg_P2_D5).Enabled = true;
-						((TextBox) txtSendMsg_P2_D6).Enabled = true;
-						((TextBox) txtSendMsg_P2_D7).Enabled = false;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = true;
+						txtSendMsg_P2_D4.Enabled = true;
+						txtSendMsg_P2_D5.Enabled = true;
+						txtSendMsg_P2_D6.Enabled = true;
+						txtSendMsg_P2_D7.Enabled = false;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 7:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = true;
-						((TextBox) txtSendMsg_P2_D4).Enabled = true;
-						((TextBox) txtSendMsg_P2_D5).Enabled = true;
-						((TextBox) txtSendMsg_P2_D6).Enabled = true;
-						((TextBox) txtSendMsg_P2_D7).Enabled = true;
-						((TextBox) txtSendMsg_P2_D8).Enabled = false;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = true;
+						txtSendMsg_P2_D4.Enabled = true;
+						txtSendMsg_P2_D5.Enabled = true;
+						txtSendMsg_P2_D6.Enabled = true;
+						txtSendMsg_P2_D7.Enabled = true;
+						txtSendMsg_P2_D8.Enabled = false;
 						break;
 					case 8:
-						((TextBox) txtSendMsg_P2_D1).Enabled = true;
-						((TextBox) txtSendMsg_P2_D2).Enabled = true;
-						((TextBox) txtSendMsg_P2_D3).Enabled = true;
-						((TextBox) txtSendMsg_P2_D4).Enabled = true;
-						((TextBox) txtSendMsg_P2_D5).Enabled = true;
-						((TextBox) txtSendMsg_P2_D6).Enabled = true;
-						((TextBox) txtSendMsg_P2_D7).Enabled = true;
-						((TextBox) txtSendMsg_P2_D8).Enabled = true;
+						txtSendMsg_P2_D1.Enabled = true;
+						txtSendMsg_P2_D2.Enabled = true;
+						txtSendMsg_P2_D3.Enabled = true;
+						txtSendMsg_P2_D4.Enabled = true;
+						txtSendMsg_P2_D5.Enabled = true;
+						txtSendMsg_P2_D6.Enabled = true;
+						txtSendMsg_P2_D7.Enabled = true;
+						txtSendMsg_P2_D8.Enabled = true;
 						break;
 				}
 			}
 			else   // Remote Frame
 			{
-				((TextBox) txtSendMsg_P2_D1).Enabled = false;
-				((TextBox) txtSendMsg_P2_D2).Enabled = false;
-				((TextBox) txtSendMsg_P2_D3).Enabled = false;
-				((TextBox) txtSendMsg_P2_D4).Enabled = false;
-				((TextBox) txtSendMsg_P2_D5).Enabled = false;
-				((TextBox) txtSendMsg_P2_D6).Enabled = false;
-				((TextBox) txtSendMsg_P2_D7).Enabled = false;
-				((TextBox) txtSendMsg_P2_D8).Enabled = false;
+				txtSendMsg_P2_D1.Enabled = false;
+				txtSendMsg_P2_D2.Enabled = false;
+				txtSendMsg_P2_D3.Enabled = false;
+				txtSendMsg_P2_D4.Enabled = false;
+				txtSendMsg_P2_D5.Enabled = false;
+				txtSendMsg_P2_D6.Enabled = false;
+				txtSendMsg_P2_D7.Enabled = false;
+				txtSendMsg_P2_D8.Enabled = false;
 			}
 		}
 
@@ -736,7 +736,7 @@ namespace I_7565_HS2_Utility
 			CAN1TxDGV_SelectedRowNo = e.RowIndex;
 
 			// 依目前該資料行的 [Timer, List] 狀態顯示
-			switch (Convert.ToInt32(CAN1TxFrame[CAN1TxDGV_SelectedRowNo].Status))
+			switch (CAN1TxFrame[CAN1TxDGV_SelectedRowNo].Status)
 			{
 				// Status 0 is idle, 1 is periodic send active, and 2 and 3 are hardware send
 				// active. Each button shows the action it would take next. Any other Status leaves
@@ -782,7 +782,7 @@ namespace I_7565_HS2_Utility
 			// order. Assigning an unchanged index raises no event and leaves the box states as
 			// they were. All eight bytes are loaded whatever the DLC, so bytes past it sit in
 			// disabled boxes.
-			cboSendMsg_P1_DLC.SelectedIndex = (int) CAN1TxFrame[CAN1TxDGV_SelectedRowNo].DLC; // CAN1_NewTxMsg.DLC
+			cboSendMsg_P1_DLC.SelectedIndex = CAN1TxFrame[CAN1TxDGV_SelectedRowNo].DLC; // CAN1_NewTxMsg.DLC
 
 			// Set txtSendMsg_P1_Data[1~8]
 			txtSendMsg_P1_D1.Text = string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_SelectedRowNo].DATA[0]);
@@ -804,7 +804,7 @@ namespace I_7565_HS2_Utility
 			// To Know HWSend DataGridView is user to click which one Row-ID
 			switch (CAN2TxFrame[CAN2TxDGV_SelectedRowNo].Status)
 			{
-				// This is the same mapping as port 1, here switching on Status without conversion.
+				// This is the same mapping as port 1.
 				case 0:
 					SetCANTx_SendBtnText(2, "Send");
 					SetCANTx_HWSendBtnText(2, "HWSend");
@@ -839,7 +839,7 @@ namespace I_7565_HS2_Utility
 			{
 				cboSendMsg_P2_RTR.SelectedIndex = 1; // is RTR
 			}
-			cboSendMsg_P2_DLC.SelectedIndex = (int) CAN2TxFrame[CAN2TxDGV_SelectedRowNo].DLC; // CAN2_NewTxMsg.DLC
+			cboSendMsg_P2_DLC.SelectedIndex = CAN2TxFrame[CAN2TxDGV_SelectedRowNo].DLC; // CAN2_NewTxMsg.DLC
 
 			// Set txtSendMsg_P2_Data[1~8]
 			txtSendMsg_P2_D1.Text = string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_SelectedRowNo].DATA[0]);

@@ -80,7 +80,7 @@ namespace I_7565_HS2_Utility
                 }
                 // The row is rewritten in place at the same index. Its status column shows
                 // strstatus, which after a one-shot send differs from the stored Status.
-                ModifyCANTxGrid_RowData((byte)2, indx, Convert.ToUInt32(indx), 
+                ModifyCANTxGrid_RowData(2, indx, Convert.ToUInt32(indx), 
                                         string.Format("{0:X1}", CAN2TxFrame[indx].MODE),
                                         strmode, string.Format("{0:X1}", CAN2TxFrame[indx].RTR),
                                         string.Format("{0:X1}", CAN2TxFrame[indx].DLC),
@@ -454,7 +454,7 @@ namespace I_7565_HS2_Utility
                             }
                             // Loaded rows always start with status NONE. Nothing is sent until the
                             // user starts a row.
-                            AddCANTxGrid_RowData((byte)1, Convert.ToUInt32(i),
+                            AddCANTxGrid_RowData(1, Convert.ToUInt32(i),
                                                  string.Format("{0:X1}", CAN1TxFrame[i].MODE),
                                                  strmode, string.Format("{0:X1}", CAN1TxFrame[i].RTR),
                                                  string.Format("{0:X1}", CAN1TxFrame[i].DLC),
@@ -571,7 +571,7 @@ namespace I_7565_HS2_Utility
                             {
                                 strmode = string.Format("{0:X8}", CAN2TxFrame[i].ID);
                             }
-                            AddCANTxGrid_RowData((byte)2, Convert.ToUInt32(i),
+                            AddCANTxGrid_RowData(2, Convert.ToUInt32(i),
                                                  string.Format("{0:X1}", CAN2TxFrame[i].MODE),
                                                  strmode, string.Format("{0:X1}", CAN2TxFrame[i].RTR),
                                                  string.Format("{0:X1}", CAN2TxFrame[i].DLC),
@@ -761,7 +761,7 @@ namespace I_7565_HS2_Utility
                                 CAN1TxFrame[indx].HWSendCnt = hwsendcnt;
                                 // Replacing Status also ends software sending for this row, which
                                 // is why the Send button text goes back to "Send" above.
-                                CAN1TxFrame[indx].Status = (byte)CANTxStatus.HWSending;
+                                CAN1TxFrame[indx].Status = (int)CANTxStatus.HWSending;
                             }
                             else
                             {
@@ -779,11 +779,11 @@ namespace I_7565_HS2_Utility
                             {
                                 strstatus = Convert.ToString(CANTxStatus.NONE);
                                 SetCANTx_HWSendBtnText(1, "HWSend");
-                                CAN1TxFrame[indx].Status = (byte)CANTxStatus.NONE;
+                                CAN1TxFrame[indx].Status = (int)CANTxStatus.NONE;
                             }
                             else
                             {
-                                if (CAN1TxFrame[indx].Status == (byte)CANTxStatus.HWSending)
+                                if (CAN1TxFrame[indx].Status == (int)CANTxStatus.HWSending)
                                 {
                                     strstatus = Convert.ToString(CANTxStatus.HWSending);
                                 }
@@ -806,11 +806,11 @@ namespace I_7565_HS2_Utility
                     // A timer of zero or less means a one-shot hardware send. The count is forced
                     // to 1 whatever the checkbox says, and the hardware mode read above is not
                     // consulted on this path.
-                    hwsendcnt = (byte)1;
+                    hwsendcnt = 1;
                     strstatus = Convert.ToString(CANTxStatus.HWSending);
                     SetCANTx_HWSendBtnText(1, "HWStop");
                     CAN1TxFrame[indx].HWSendCnt = hwsendcnt;
-                    CAN1TxFrame[indx].Status = (byte)CANTxStatus.HWSending;
+                    CAN1TxFrame[indx].Status = (int)CANTxStatus.HWSending;
                 }
 
                 if (CAN1TxFrame[indx].MODE == (int)CANMode.MODE2A)
@@ -821,7 +821,7 @@ namespace I_7565_HS2_Utility
                 {
                     strmode = string.Format("{0:X8}", CAN1TxFrame[indx].ID);
                 }
-                ModifyCANTxGrid_RowData((byte)1, indx, Convert.ToUInt32(indx),
+                ModifyCANTxGrid_RowData(1, indx, Convert.ToUInt32(indx),
                                         string.Format("{0:X1}", CAN1TxFrame[indx].MODE),
                                         strmode, string.Format("{0:X1}", CAN1TxFrame[indx].RTR),
                                         string.Format("{0:X1}", CAN1TxFrame[indx].DLC),
