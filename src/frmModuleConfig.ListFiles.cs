@@ -348,7 +348,7 @@ namespace I_7565_HS2_Utility
                             strFilterCID = inifile.ReadString(strSection, strKey, null);
                             if (strFilterCID != (Global.DeviceName + "_CANID_Filter"))
                             {
-                                throw new Exception(string.Format("Illegal can id filter file"));
+                                throw new Exception("Illegal can id filter file");
                             }
 
                             strSection = "ListNum";     // 記錄CAN ID 黑/白單名單數
@@ -412,7 +412,7 @@ namespace I_7565_HS2_Utility
                             strFilterCID = inifile.ReadString(strSection, strKey, null);
                             if (strFilterCID != (Global.DeviceName + "_CANID_Filter"))
                             {
-                                throw new Exception(string.Format("Illegal can id filter file"));
+                                throw new Exception("Illegal can id filter file");
                             }
 
                             strSection = "ListNum";     // 記錄CAN ID 黑/白單名單數
@@ -509,7 +509,7 @@ namespace I_7565_HS2_Utility
                             strFilterCID = inifile.ReadString(strSection, strKey, null);
                             if (strFilterCID != (Global.DeviceName + "_CANID_Filter"))
                             {
-                                throw new Exception(string.Format("Illegal can id filter file"));
+                                throw new Exception("Illegal can id filter file");
                             }
 
                             strSection = "ListNum";     // 記錄CAN ID 黑/白單名單數
@@ -571,7 +571,7 @@ namespace I_7565_HS2_Utility
                             strFilterCID = inifile.ReadString(strSection, strKey, null);
                             if (strFilterCID != (Global.DeviceName + "_CANID_Filter"))
                             {
-                                throw new Exception(string.Format("Illegal can id filter file"));
+                                throw new Exception("Illegal can id filter file");
                             }
 
                             strSection = "ListNum";     // 記錄CAN ID 黑/白單名單數

@@ -175,9 +175,7 @@ namespace I_7565_HS2_Utility
 					tmrModuleAlive.Enabled = false;
 					tspDisconnect_Click(null, null);
 
-					string message = string.Format("Fail to connect with module.");
-					string caption = "Error";
-					MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show("Fail to connect with module.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -199,13 +197,13 @@ namespace I_7565_HS2_Utility
 					else
 					{
 						tsslabel_PortStatus.Text = "PortStatus: Disable"; 
-						tsslabel_Baudrate.Text = string.Format("Baudrate: ?? kbps");
+						tsslabel_Baudrate.Text = "Baudrate: ?? kbps";
 					}
 				}
 				else
 				{
 					tsslabel_PortStatus.Text = "PortStatus: Disable";
-					tsslabel_Baudrate.Text = string.Format("Baudrate: ?? kbps");
+					tsslabel_Baudrate.Text = "Baudrate: ?? kbps";
 				}
 				// Returning here skips the port 2 check.
 				return;
@@ -224,13 +222,13 @@ namespace I_7565_HS2_Utility
 					else
 					{
 						tsslabel_PortStatus.Text = "PortStatus: Disable";
-						tsslabel_Baudrate.Text = string.Format("Baudrate: ?? kbps");
+						tsslabel_Baudrate.Text = "Baudrate: ?? kbps";
 					}
 				}
 				else
 				{
 					tsslabel_PortStatus.Text = "PortStatus: Disable";
-					tsslabel_Baudrate.Text = string.Format("Baudrate: ?? kbps");
+					tsslabel_Baudrate.Text = "Baudrate: ?? kbps";
 				}
 			}
 		}

@@ -336,7 +336,7 @@ namespace I_7565_HS2_Utility
                         // and nothing is loaded.
                         if (v != Global.DeviceName)
                         {
-                            throw (new Exception(string.Format("Illegal configuration file")));
+                            throw new Exception("Illegal configuration file");
                         }
 
                         TxNum = 0;

@@ -69,8 +69,6 @@ namespace I_7565_HS2_Utility
 
                 CAN1TxFrame[CAN1TxDGV_RowNo].Status = 0;
 
-                // Port number passed to the grid helpers: 1 selects the port 1 table.
-                byte num = 1;
                 string id;
 
                 // Mode 0 pads the ID to at least 3 hex digits and any other mode to 8. X3 pads but
@@ -80,7 +78,7 @@ namespace I_7565_HS2_Utility
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[CAN1TxDGV_RowNo].ID);
 
-                AddCANTxGrid_RowData(num, CAN1TxDGV_RowNo, string.Format("{0:X1}", CAN1TxFrame[CAN1TxDGV_RowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[CAN1TxDGV_RowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[CAN1TxDGV_RowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[CAN1TxDGV_RowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
+                AddCANTxGrid_RowData(1, CAN1TxDGV_RowNo, string.Format("{0:X1}", CAN1TxFrame[CAN1TxDGV_RowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[CAN1TxDGV_RowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[CAN1TxDGV_RowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[CAN1TxDGV_RowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[CAN1TxDGV_RowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
             }
 
             // Runs even when the table is already full. When the grid holds exactly one row, that
@@ -148,7 +146,6 @@ namespace I_7565_HS2_Utility
 
                 CAN2TxFrame[CAN2TxDGV_RowNo].Status = 0;
 
-                byte num = 2;
                 string id;
 
                 if (CAN2TxFrame[CAN2TxDGV_RowNo].MODE == 0)
@@ -156,7 +153,7 @@ namespace I_7565_HS2_Utility
                 else
                     id = string.Format("{0:X8}", CAN2TxFrame[CAN2TxDGV_RowNo].ID);
 
-                AddCANTxGrid_RowData(num, CAN2TxDGV_RowNo, string.Format("{0:X1}", CAN2TxFrame[CAN2TxDGV_RowNo].MODE), id, string.Format("{0:X1}", CAN2TxFrame[CAN2TxDGV_RowNo].RTR), string.Format("{0:X1}", CAN2TxFrame[CAN2TxDGV_RowNo].DLC), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[0]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[1]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[2]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[3]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[4]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[5]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[6]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[7]), System.Convert.ToString(CAN2TxFrame[CAN2TxDGV_RowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
+                AddCANTxGrid_RowData(2, CAN2TxDGV_RowNo, string.Format("{0:X1}", CAN2TxFrame[CAN2TxDGV_RowNo].MODE), id, string.Format("{0:X1}", CAN2TxFrame[CAN2TxDGV_RowNo].RTR), string.Format("{0:X1}", CAN2TxFrame[CAN2TxDGV_RowNo].DLC), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[0]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[1]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[2]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[3]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[4]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[5]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[6]), string.Format("{0:X2}", CAN2TxFrame[CAN2TxDGV_RowNo].DATA[7]), System.Convert.ToString(CAN2TxFrame[CAN2TxDGV_RowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
             }
 
             if (dgvSendMsg_P2.RowCount == 1)
@@ -225,7 +222,6 @@ namespace I_7565_HS2_Utility
                 // 0 and shows Send. The hardware send mode is not touched.
                 CAN1TxFrame[selectedRowNo].Status = 0;
 
-                byte num = 1;
                 string id;
 
                 if (CAN1TxFrame[selectedRowNo].MODE == 0)
@@ -233,7 +229,7 @@ namespace I_7565_HS2_Utility
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[selectedRowNo].ID);
 
-                ModifyCANTxGrid_RowData(num, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[selectedRowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
+                ModifyCANTxGrid_RowData(1, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[selectedRowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
                 switch (CAN1TxFrame[selectedRowNo].Status)
                 {
                     case 0:
@@ -304,7 +300,6 @@ namespace I_7565_HS2_Utility
 
                 CAN2TxFrame[selectedRowNo].Status = 0;
 
-                byte num = 2;
                 string id;
 
                 if (CAN2TxFrame[selectedRowNo].MODE == 0)
@@ -312,7 +307,7 @@ namespace I_7565_HS2_Utility
                 else
                     id = string.Format("{0:X8}", CAN2TxFrame[selectedRowNo].ID);
 
-                ModifyCANTxGrid_RowData(num, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN2TxFrame[selectedRowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
+                ModifyCANTxGrid_RowData(2, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN2TxFrame[selectedRowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
                 switch (CAN2TxFrame[selectedRowNo].Status)
                 {
                     case 0:
@@ -554,14 +549,13 @@ namespace I_7565_HS2_Utility
                     CAN1TxFrame[selectedRowNo].SendStopwatch.Reset();
                     CAN1TxFrame[selectedRowNo].SendStopwatch.Start();
                 }
-                byte num = 1;
                 string id;
                 if (CAN1TxFrame[selectedRowNo].MODE == 0)
                     id = string.Format("{0:X3}", CAN1TxFrame[selectedRowNo].ID);
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[selectedRowNo].ID);
 
-                ModifyCANTxGrid_RowData(num, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[selectedRowNo].Timer), status);
+                ModifyCANTxGrid_RowData(1, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[selectedRowNo].Timer), status);
             }
         }
     }
