@@ -23,14 +23,14 @@ namespace I_7565_HS2_Utility
             {
                 case 0:
                     iRet = CAN_HS_Net.CAN_HS.CANHS_GetFwVer(CANHS_DEVID, ref wValue);
-                    if (iRet == 0)
+                    if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         strMsg = string.Format("Module FW Ver = v{0}.{1:00}", wValue / 100, wValue % 100);
                     else
                         strMsg = string.Format("Get FW error, iRet=0x{0:X}", iRet);
                     lstResponse.Items.Add(strMsg);
 
                     iRet = CAN_HS_Net.CAN_HS.CANHS_GetModuleStatus(CANHS_DEVID, ref dwStatus);
-                    if (iRet == 0)
+                    if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         strMsg = string.Format("Module Status = 0x{0:X8}", dwStatus);
                     else
                         strMsg = string.Format("Get Status error, iRet=0x{0:X}", iRet);
@@ -41,7 +41,7 @@ namespace I_7565_HS2_Utility
                     if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage1"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANStatus(CANHS_DEVID, 1, ref dwStatus, ref dwErrorCounter, ref dwBufferStatus);
-                        if (iRet == 0)
+                        if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         {
                             strMsg = string.Format("CAN1 Status = 0x{0:X8}", dwStatus);
                             lstResponse.Items.Add(strMsg);
@@ -59,7 +59,7 @@ namespace I_7565_HS2_Utility
                     else if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage2"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANStatus(CANHS_DEVID, 2, ref dwStatus, ref dwErrorCounter, ref dwBufferStatus);
-                        if (iRet == 0)
+                        if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         {
                             strMsg = string.Format("CAN2 Status = 0x{0:X8}", dwStatus);
                             lstResponse.Items.Add(strMsg);
@@ -80,7 +80,7 @@ namespace I_7565_HS2_Utility
                     if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage1"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANRxFramePerSec(CANHS_DEVID, 1, ref wValue);
-                        if (iRet == 0)
+                        if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         {
                             strMsg = string.Format("CAN1 Rx FPS = {0}", wValue);
                             lstResponse.Items.Add(strMsg);
@@ -94,7 +94,7 @@ namespace I_7565_HS2_Utility
                     else if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage2"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANRxFramePerSec(CANHS_DEVID, 2, ref wValue);
-                        if (iRet == 0)
+                        if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         {
                             strMsg = string.Format("CAN2 Rx FPS = {0}", wValue);
                             lstResponse.Items.Add(strMsg);
@@ -109,11 +109,11 @@ namespace I_7565_HS2_Utility
 
                 case 3:
                     iRet = CAN_HS_Net.CAN_HS.CANHS_ResetModule(CANHS_DEVID);
-                    if (iRet == 0)
+                    if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                     {
                         Thread.Sleep(500);
                         iRet = CAN_HS_Net.CAN_HS.CANHS_CloseDevice(CANHS_DEVID);
-                        if (iRet == 0)
+                        if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
                         {
                             ((mainForm)Owner).tspDisconnect_Click(null, null);
                         }

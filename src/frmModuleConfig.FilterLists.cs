@@ -274,7 +274,7 @@ namespace I_7565_HS2_Utility
                 iRet = CAN_HS.CANHS_SetCANWhiteListMode(CANHS_DEVID, 1, CAN1WlistEnableMode);
                 // Any nonzero return counts as failure. The field and the radio buttons go back
                 // to the last value the device call succeeded with, and the code is shown.
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     CAN1WlistEnableMode = tmpWlistEnable;
                     (CAN1WlistEnableMode == 1 ? rdoWlistModeEnable_P1 : rdoWlistModeDisable_P1).Checked = true;
@@ -306,7 +306,7 @@ namespace I_7565_HS2_Utility
             if (tmpBlistEnable != CAN1BlistEnableMode)
             {
                 iRet = CAN_HS.CANHS_SetCANBlackListMode(CANHS_DEVID, 1, CAN1BlistEnableMode);
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     CAN1BlistEnableMode = tmpBlistEnable;
                     (CAN1BlistEnableMode == 1 ? rdoBlistModeEnable_P1 : rdoBlistModeDisable_P1).Checked = true;
@@ -338,7 +338,7 @@ namespace I_7565_HS2_Utility
             if (tmpWlistEnable != CAN2WlistEnableMode)
             {
                 iRet = CAN_HS.CANHS_SetCANWhiteListMode(CANHS_DEVID, 2, CAN2WlistEnableMode);
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     CAN2WlistEnableMode = tmpWlistEnable;
                     (CAN2WlistEnableMode == 1 ? rdoWlistModeEnable_P2 : rdoWlistModeDisable_P2).Checked = true;
@@ -370,7 +370,7 @@ namespace I_7565_HS2_Utility
             if (tmpBlistEnable != CAN2BlistEnableMode)
             {
                 iRet = CAN_HS.CANHS_SetCANBlackListMode(CANHS_DEVID, 2, CAN2BlistEnableMode);
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     CAN2BlistEnableMode = tmpBlistEnable;
                     (CAN2BlistEnableMode == 1 ? rdoBlistModeEnable_P2 : rdoBlistModeDisable_P2).Checked = true;
@@ -429,7 +429,7 @@ namespace I_7565_HS2_Utility
             if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageWlist_P1"])
             {
                 iRet = CAN_HS.CANHS_GetCANWhiteListCANID(CANHS_DEVID, 1, ref tmpIDCount, tmpCANList);
-                if (iRet == 0)
+                if (iRet == CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     // Clear all saved buffer and parameters.
                     dgvCANIDWlist_P1.Rows.Clear();
@@ -505,7 +505,7 @@ namespace I_7565_HS2_Utility
             else if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageBlist_P1"])
             {
                 iRet = CAN_HS.CANHS_GetCANBlackListCANID(CANHS_DEVID, 1, ref tmpIDCount, tmpCANList);
-                if (iRet == 0)
+                if (iRet == CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     // Clear all saved buffer and parameters.
                     dgvCANIDBlist_P1.Rows.Clear();
@@ -583,7 +583,7 @@ namespace I_7565_HS2_Utility
             if (tabctlCANIDlist_P2.SelectedTab == tabctlCANIDlist_P2.TabPages["tabPageWlist_P2"])
             {
                 iRet = CAN_HS.CANHS_GetCANWhiteListCANID(CANHS_DEVID, 2, ref tmpIDCount, tmpCANList);
-                if (iRet == 0)
+                if (iRet == CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     // Clear all saved buffer and parameters.
                     dgvCANIDWlist_P2.Rows.Clear();
@@ -649,7 +649,7 @@ namespace I_7565_HS2_Utility
             else if (tabctlCANIDlist_P2.SelectedTab == tabctlCANIDlist_P2.TabPages["tabPageBlist_P2"])
             {
                 iRet = CAN_HS.CANHS_GetCANBlackListCANID(CANHS_DEVID, 2, ref tmpIDCount, tmpCANList);
-                if (iRet == 0)
+                if (iRet == CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     // Clear all saved buffer and parameters.
                     dgvCANIDBlist_P2.Rows.Clear();
@@ -734,7 +734,7 @@ namespace I_7565_HS2_Utility
                 iRet = CAN_HS.CANHS_SetCANWhiteListCANID(CANHS_DEVID, 1, tmpIDCount, tmpCANList);
                 // Success shows nothing. On failure only the return code is reported, and the
                 // local list is kept.
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     MessageBox.Show(string.Format("Set CAN whitelist CANID error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -748,7 +748,7 @@ namespace I_7565_HS2_Utility
                 }
 
                 iRet = CAN_HS.CANHS_SetCANBlackListCANID(CANHS_DEVID, 1, tmpIDCount, tmpCANList);
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     MessageBox.Show(string.Format("Set CAN blacklist CANID error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -775,7 +775,7 @@ namespace I_7565_HS2_Utility
                 }
 
                 iRet = CAN_HS.CANHS_SetCANWhiteListCANID(CANHS_DEVID, 2, tmpIDCount, tmpCANList);
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     MessageBox.Show(string.Format("Set CAN whitelist CANID error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -789,7 +789,7 @@ namespace I_7565_HS2_Utility
                 }
 
                 iRet = CAN_HS.CANHS_SetCANBlackListCANID(CANHS_DEVID, 2, tmpIDCount, tmpCANList);
-                if (iRet != 0)
+                if (iRet != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     MessageBox.Show(string.Format("Set CAN blacklist CANID error, iRet = {0}", iRet), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -809,7 +809,7 @@ namespace I_7565_HS2_Utility
                 dgvCANIDWlist_P1.Rows.Clear();
                 DataTable_CAN1WlistDGV.Rows.Clear();
 
-                for (i = 0; i < 128; i++)
+                for (i = 0; i < DGVListSuppMaxRowCount; i++)
                 {
                     CAN1WlistFrame[i] = new CANFilterListFrame();
                 }
@@ -822,7 +822,7 @@ namespace I_7565_HS2_Utility
                 dgvCANIDBlist_P1.Rows.Clear();
                 DataTable_CAN1BlistDGV.Rows.Clear();
 
-                for (i = 0; i < 128; i++)
+                for (i = 0; i < DGVListSuppMaxRowCount; i++)
                 {
                     CAN1BlistFrame[i] = new CANFilterListFrame();
                 }

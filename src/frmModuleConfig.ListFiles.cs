@@ -15,7 +15,7 @@ namespace I_7565_HS2_Utility
             {
                 this.dgvCANIDWlist_P2.Rows.Clear();
                 DataTable_CAN2WlistDGV.Rows.Clear();
-                for (int j = 0; j < 128; j++)
+                for (int j = 0; j < DGVListSuppMaxRowCount; j++)
                 {
                     CAN2WlistFrame[j] = new CANFilterListFrame();
                 }
@@ -26,7 +26,7 @@ namespace I_7565_HS2_Utility
             {
                 this.dgvCANIDBlist_P2.Rows.Clear();
                 DataTable_CAN2BlistDGV.Rows.Clear();
-                for (int i = 0; i < 128; i++)
+                for (int i = 0; i < DGVListSuppMaxRowCount; i++)
                 {
                     CAN2BlistFrame[i] = new CANFilterListFrame();
                 }

@@ -741,16 +741,16 @@ namespace I_7565_HS2_Utility
 				// Status 0 is idle, 1 is periodic send active, and 2 and 3 are hardware send
 				// active. Each button shows the action it would take next. Any other Status leaves
 				// both button texts as they were.
-				case 0: // [Send/Pause] 顯示（未使用），[HWSend/HWStop] 顯示（未使用）
+				case (int)CANTxStatus.NONE: // [Send/Pause] 顯示（未使用），[HWSend/HWStop] 顯示（未使用）
 					SetCANTx_SendBtnText(1, "Send");
 					SetCANTx_HWSendBtnText(1, "HWSend");
 					break;
-				case 1: // [Pause/Send] 顯示（使用中），[HWSend/HWStop] 顯示（未使用）
+				case (int)CANTxStatus.Sending: // [Pause/Send] 顯示（使用中），[HWSend/HWStop] 顯示（未使用）
 					SetCANTx_SendBtnText(1, "Pause");
 					SetCANTx_HWSendBtnText(1, "HWSend");
 					break;
-				case 2: // [Send/Pause] 顯示（未使用），[HWStop/HWSend] 顯示（執行中）
-				case 3: // [Send/Pause] 顯示（未使用），[HWStop/HWSend] 顯示（執行中）
+				case (int)CANTxStatus.HWSending: // [Send/Pause] 顯示（未使用），[HWStop/HWSend] 顯示（執行中）
+				case (int)CANTxStatus.HWSendStart: // [Send/Pause] 顯示（未使用），[HWStop/HWSend] 顯示（執行中）
 					SetCANTx_SendBtnText(1, "Send");
 					SetCANTx_HWSendBtnText(1, "HWStop");
 					break;
@@ -759,7 +759,7 @@ namespace I_7565_HS2_Utility
 			// Mode is set before the ID text so the ID TextChanged handler clamps against the
 			// row's own mode. If the index changes, the mode handler first reformats the old ID,
 			// and that text is then overwritten.
-			if (CAN1TxFrame[CAN1TxDGV_SelectedRowNo].MODE == 0) // Standard ID
+			if (CAN1TxFrame[CAN1TxDGV_SelectedRowNo].MODE == (int)CANMode.MODE2A) // Standard ID
 			{
 				cboSendMsg_P1_Mode.SelectedIndex = 0; // Standard ID
 				txtSendMsg_P1_ID.Text = string.Format("{0:X3}", CAN1TxFrame[CAN1TxDGV_SelectedRowNo].ID);  // Set ID, Standard ID always 3. Extended ID always 8.
@@ -805,23 +805,23 @@ namespace I_7565_HS2_Utility
 			switch (CAN2TxFrame[CAN2TxDGV_SelectedRowNo].Status)
 			{
 				// This is the same mapping as port 1.
-				case 0:
+				case (int)CANTxStatus.NONE:
 					SetCANTx_SendBtnText(2, "Send");
 					SetCANTx_HWSendBtnText(2, "HWSend");
 					break;
-				case 1:
+				case (int)CANTxStatus.Sending:
 					SetCANTx_SendBtnText(2, "Pause");
 					SetCANTx_HWSendBtnText(2, "HWSend");
 					break;
-				case 2:
-				case 3:
+				case (int)CANTxStatus.HWSending:
+				case (int)CANTxStatus.HWSendStart:
 					SetCANTx_SendBtnText(2, "Send");
 					SetCANTx_HWSendBtnText(2, "HWStop");
 					break;
 			}
 
 			// The order is the same as port 1: mode before ID, RTR before DLC.
-			if (CAN2TxFrame[CAN2TxDGV_SelectedRowNo].MODE == 0) // Standard ID
+			if (CAN2TxFrame[CAN2TxDGV_SelectedRowNo].MODE == (int)CANMode.MODE2A) // Standard ID
 			{
 				cboSendMsg_P2_Mode.SelectedIndex = 0; // Standard ID
 				txtSendMsg_P2_ID.Text = string.Format("{0:X3}", CAN2TxFrame[CAN2TxDGV_SelectedRowNo].ID);  // Set ID, Standard ID always 3. Extended ID always 8.

@@ -116,7 +116,7 @@ namespace I_7565_HS2_Utility
                             // The scroll log in real-time mode shows at most 100000 rows, because
                             // the grid's row count is fixed here. Virtual mode stores no cells, so
                             // this many rows costs little memory.
-                            this.dgvRecvMsg_P1.RowCount = 100000;
+                            this.dgvRecvMsg_P1.RowCount = DGVDisplayMaxRowCount;
                         }
                         else
                         {
@@ -256,7 +256,7 @@ namespace I_7565_HS2_Utility
 
                         if (ScrollMode)
                         {
-                            this.dgvRecvMsg_P2.RowCount = 100000;
+                            this.dgvRecvMsg_P2.RowCount = DGVDisplayMaxRowCount;
                         }
                         else
                         {

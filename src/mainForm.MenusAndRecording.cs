@@ -109,7 +109,7 @@ namespace I_7565_HS2_Utility
 
 				// MODE 0 shows the ID as 3 hex digits, otherwise 8. For example, 0x123 gives "123"
 				// and 0x1ABCDEF gives "01ABCDEF".
-				if (CAN2TxFrame[rowNo].MODE == 0)
+				if (CAN2TxFrame[rowNo].MODE == (int)CANMode.MODE2A)
 				{
 					strID = string.Format("{0:X3}", CAN2TxFrame[rowNo].ID);
 				}

@@ -727,7 +727,7 @@ namespace I_7565_HS2_Utility
                 // The adapter's current hardware-send mode is read first. Any nonzero return
                 // leaves the row, the buttons and the grid untouched.
                 ret = CAN_HS.CANHS_GetCANHWSendMode(CANHS_DEVID, 1, ref _mode);
-                if (ret != 0)
+                if (ret != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     return;
                 }
@@ -775,7 +775,7 @@ namespace I_7565_HS2_Utility
                             // Mode 0 stops hardware repeat on port 1. Status and the button go
                             // back to idle only when the call returns 0.
                             ret = CAN_HS.CANHS_SetCANHWSendMode(CANHS_DEVID, 1, 0);
-                            if (ret == 0)
+                            if (ret == CAN_HS.CANHS_ERR_SUCCESS)
                             {
                                 strstatus = Convert.ToString(CANTxStatus.NONE);
                                 SetCANTx_HWSendBtnText(1, "HWSend");

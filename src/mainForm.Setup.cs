@@ -25,7 +25,7 @@ namespace I_7565_HS2_Utility
         public UInt32 CAN1RxDGV_RowNo, CAN2RxDGV_RowNo, CAN1TxDGV_RowNo, CAN2TxDGV_RowNo;
         public int CAN1TxDGV_SelectedRowNo = -1, CAN2TxDGV_SelectedRowNo = -1;
         // The scroll grid's fixed row count.
-        public const UInt32 DGVDisplayMaxRowCount = 100000;
+        public const int DGVDisplayMaxRowCount = 100000;
 
         // The Scroll boxes start checked, so the flags start true.
         public bool ThreadFlag_C1Rx_Scrolling = true, ThreadFlag_C2Rx_Scrolling = true;

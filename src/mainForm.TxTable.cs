@@ -67,13 +67,13 @@ namespace I_7565_HS2_Utility
                 if (CAN1TxFrame[CAN1TxDGV_RowNo].Timer != 0.0 && CAN1TxFrame[CAN1TxDGV_RowNo].Timer < 0.1)
                     CAN1TxFrame[CAN1TxDGV_RowNo].Timer = 0.1;
 
-                CAN1TxFrame[CAN1TxDGV_RowNo].Status = 0;
+                CAN1TxFrame[CAN1TxDGV_RowNo].Status = (int)CANTxStatus.NONE;
 
                 string id;
 
                 // Mode 0 pads the ID to at least 3 hex digits and any other mode to 8. X3 pads but
                 // never truncates, so 0x7F shows as 07F and 0x1ABC shows as 1ABC.
-                if (CAN1TxFrame[CAN1TxDGV_RowNo].MODE == 0)
+                if (CAN1TxFrame[CAN1TxDGV_RowNo].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN1TxFrame[CAN1TxDGV_RowNo].ID);
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[CAN1TxDGV_RowNo].ID);
@@ -144,11 +144,11 @@ namespace I_7565_HS2_Utility
                 if (CAN2TxFrame[CAN2TxDGV_RowNo].Timer != 0.0 && CAN2TxFrame[CAN2TxDGV_RowNo].Timer < 0.1)
                     CAN2TxFrame[CAN2TxDGV_RowNo].Timer = 0.1;
 
-                CAN2TxFrame[CAN2TxDGV_RowNo].Status = 0;
+                CAN2TxFrame[CAN2TxDGV_RowNo].Status = (int)CANTxStatus.NONE;
 
                 string id;
 
-                if (CAN2TxFrame[CAN2TxDGV_RowNo].MODE == 0)
+                if (CAN2TxFrame[CAN2TxDGV_RowNo].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN2TxFrame[CAN2TxDGV_RowNo].ID);
                 else
                     id = string.Format("{0:X8}", CAN2TxFrame[CAN2TxDGV_RowNo].ID);
@@ -220,11 +220,11 @@ namespace I_7565_HS2_Utility
 
                 // Editing a row always leaves it paused. This switch therefore always reaches case
                 // 0 and shows Send. The hardware send mode is not touched.
-                CAN1TxFrame[selectedRowNo].Status = 0;
+                CAN1TxFrame[selectedRowNo].Status = (int)CANTxStatus.NONE;
 
                 string id;
 
-                if (CAN1TxFrame[selectedRowNo].MODE == 0)
+                if (CAN1TxFrame[selectedRowNo].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN1TxFrame[selectedRowNo].ID);
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[selectedRowNo].ID);
@@ -232,11 +232,11 @@ namespace I_7565_HS2_Utility
                 ModifyCANTxGrid_RowData(1, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN1TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN1TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN1TxFrame[selectedRowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
                 switch (CAN1TxFrame[selectedRowNo].Status)
                 {
-                    case 0:
+                    case (int)CANTxStatus.NONE:
                         SetCANTx_SendBtnText(1, "Send");
                         break;
 
-                    case 1:
+                    case (int)CANTxStatus.Sending:
                         SetCANTx_SendBtnText(1, "Pause");
                         break;
                 }
@@ -298,11 +298,11 @@ namespace I_7565_HS2_Utility
                 if (CAN2TxFrame[selectedRowNo].Timer != 0.0 && CAN2TxFrame[selectedRowNo].Timer < 0.1)
                     CAN2TxFrame[selectedRowNo].Timer = 0.1;
 
-                CAN2TxFrame[selectedRowNo].Status = 0;
+                CAN2TxFrame[selectedRowNo].Status = (int)CANTxStatus.NONE;
 
                 string id;
 
-                if (CAN2TxFrame[selectedRowNo].MODE == 0)
+                if (CAN2TxFrame[selectedRowNo].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN2TxFrame[selectedRowNo].ID);
                 else
                     id = string.Format("{0:X8}", CAN2TxFrame[selectedRowNo].ID);
@@ -310,11 +310,11 @@ namespace I_7565_HS2_Utility
                 ModifyCANTxGrid_RowData(2, selectedRowNo, System.Convert.ToUInt32(selectedRowNo), string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].MODE), id, string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].RTR), string.Format("{0:X1}", CAN2TxFrame[selectedRowNo].DLC), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[0]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[1]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[2]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[3]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[4]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[5]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[6]), string.Format("{0:X2}", CAN2TxFrame[selectedRowNo].DATA[7]), System.Convert.ToString(CAN2TxFrame[selectedRowNo].Timer), System.Convert.ToString(CANTxStatus.NONE));
                 switch (CAN2TxFrame[selectedRowNo].Status)
                 {
-                    case 0:
+                    case (int)CANTxStatus.NONE:
                         SetCANTx_SendBtnText(2, "Send");
                         break;
 
-                    case 1:
+                    case (int)CANTxStatus.Sending:
                         SetCANTx_SendBtnText(2, "Pause");
                         break;
                 }
@@ -381,7 +381,7 @@ namespace I_7565_HS2_Utility
                 // The grid row i-1 is then rewritten from the frame that was at i.
                 CAN1TxFrame[i - 1] = (CANTxFrame)CAN1TxFrame[i].Clone();
                 string id;
-                if (CAN1TxFrame[i].MODE == 0)
+                if (CAN1TxFrame[i].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN1TxFrame[i].ID);
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[i].ID);
@@ -391,10 +391,10 @@ namespace I_7565_HS2_Utility
                 // is shown as NONE.
                 switch (CAN1TxFrame[i].Status)
                 {
-                    case 0:
+                    case (int)CANTxStatus.NONE:
                         status = System.Convert.ToString(CANTxStatus.NONE);
                         break;
-                    case 1:
+                    case (int)CANTxStatus.Sending:
                         status = System.Convert.ToString(CANTxStatus.Sending);
                         break;
                     default:
@@ -445,7 +445,7 @@ namespace I_7565_HS2_Utility
             {
                 CAN2TxFrame[i - 1] = (CANTxFrame)CAN2TxFrame[i].Clone();
                 string id;
-                if (CAN2TxFrame[i].MODE == 0)
+                if (CAN2TxFrame[i].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN2TxFrame[i].ID);
                 else
                     id = string.Format("{0:X8}", CAN2TxFrame[i].ID);
@@ -453,10 +453,10 @@ namespace I_7565_HS2_Utility
                 string status;
                 switch (CAN2TxFrame[i].Status)
                 {
-                    case 0:
+                    case (int)CANTxStatus.NONE:
                         status = System.Convert.ToString(CANTxStatus.NONE);
                         break;
-                    case 1:
+                    case (int)CANTxStatus.Sending:
                         status = System.Convert.ToString(CANTxStatus.Sending);
                         break;
                     default:
@@ -502,10 +502,10 @@ namespace I_7565_HS2_Utility
                     switch (CAN1TxFrame[selectedRowNo].Status)
                     {
                         // A paused row starts sending and the button offers Pause.
-                        case 0:
+                        case (int)CANTxStatus.NONE:
                             status = System.Convert.ToString(CANTxStatus.Sending);
                             SetCANTx_SendBtnText(1, "Pause");
-                            CAN1TxFrame[selectedRowNo].Status = 1;
+                            CAN1TxFrame[selectedRowNo].Status = (int)CANTxStatus.Sending;
                             // Reset then Start restarts the elapsed time from zero, so the first
                             // period is measured from this click.
                             CAN1TxFrame[selectedRowNo].SendStopwatch.Reset();
@@ -515,29 +515,29 @@ namespace I_7565_HS2_Utility
                         // Statuses 2 and 3 switch the port's hardware send mode off before
                         // software sending starts. The call passes port 1 and 0. The HWSend button
                         // text is restored to match.
-                        case 2:
-                        case 3:
+                        case (int)CANTxStatus.HWSending:
+                        case (int)CANTxStatus.HWSendStart:
                             status = System.Convert.ToString(CANTxStatus.Sending);
                             SetCANTx_SendBtnText(1, "Pause");
                             SetCANTx_HWSendBtnText(1, "HWSend");
                             CAN_HS.CANHS_SetCANHWSendMode(CANHS_DEVID, 1, 0);
-                            CAN1TxFrame[selectedRowNo].Status = 1;
+                            CAN1TxFrame[selectedRowNo].Status = (int)CANTxStatus.Sending;
                             CAN1TxFrame[selectedRowNo].SendStopwatch.Reset();
                             CAN1TxFrame[selectedRowNo].SendStopwatch.Start();
                             break;
 
                         // Pausing leaves the stopwatch running. It is restarted the next time the
                         // row is started.
-                        case 1:
+                        case (int)CANTxStatus.Sending:
                             status = System.Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText(1, "Send");
-                            CAN1TxFrame[selectedRowNo].Status = 0;
+                            CAN1TxFrame[selectedRowNo].Status = (int)CANTxStatus.NONE;
                             break;
 
                         default:
                             status = System.Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText(1, "Send");
-                            CAN1TxFrame[selectedRowNo].Status = 0;
+                            CAN1TxFrame[selectedRowNo].Status = (int)CANTxStatus.NONE;
                             break;
                     }
                 }
@@ -545,12 +545,12 @@ namespace I_7565_HS2_Utility
                 {
                     status = System.Convert.ToString(CANTxStatus.NONE);
                     SetCANTx_SendBtnText(1, "Send");
-                    CAN1TxFrame[selectedRowNo].Status = 1;
+                    CAN1TxFrame[selectedRowNo].Status = (int)CANTxStatus.Sending;
                     CAN1TxFrame[selectedRowNo].SendStopwatch.Reset();
                     CAN1TxFrame[selectedRowNo].SendStopwatch.Start();
                 }
                 string id;
-                if (CAN1TxFrame[selectedRowNo].MODE == 0)
+                if (CAN1TxFrame[selectedRowNo].MODE == (int)CANMode.MODE2A)
                     id = string.Format("{0:X3}", CAN1TxFrame[selectedRowNo].ID);
                 else
                     id = string.Format("{0:X8}", CAN1TxFrame[selectedRowNo].ID);

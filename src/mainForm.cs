@@ -58,7 +58,7 @@ namespace I_7565_HS2_Utility
                     }
 
                     rc = CAN_HS.CANHS_GetCANRxMsgCount(DeviceID, CANPort, ref RxFrameCount);
-                    if ((rc == 0) && (RxFrameCount > 0))
+                    if ((rc == CAN_HS.CANHS_ERR_SUCCESS) && (RxFrameCount > 0))
                     {
                         // At most 1000 frames are read per pass, so the throttled UI update, the
                         // clear request and the sleep below still get a turn. Any remaining frames
@@ -69,7 +69,7 @@ namespace I_7565_HS2_Utility
                             // A frame whose read fails is skipped. The loop still makes
                             // RxFrameCount read attempts in total.
                             rc = CAN_HS.CANHS_GetCANRxMsg(DeviceID, CANPort, ref FrameValidVal, ref MODE, ref CANID, ref RTR, ref DLC, DATA, ref CANTime_Sec, ref CANTime_uSec);
-                            if (rc == 0)
+                            if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                             {
                                 if (CANPort == 1)
                                 {
@@ -107,7 +107,7 @@ namespace I_7565_HS2_Utility
                                     // RTR only changes the Yes/No text.
                                     if (RTR == 1)
                                     {
-                                        if (MODE == 0)
+                                        if (MODE == (int)CANMode.MODE2A)
                                             DisplayID_str = CANID.ToString("X3");   //Standard CAN, Hex format
                                         else
                                             DisplayID_str = CANID.ToString("X8");   //Extended CAN, Hex format
@@ -115,7 +115,7 @@ namespace I_7565_HS2_Utility
                                     }
                                     else
                                     {
-                                        if (MODE == 0)
+                                        if (MODE == (int)CANMode.MODE2A)
                                             DisplayID_str = CANID.ToString("X3");   //Standard CAN, Hex format
                                         else
                                             DisplayID_str = CANID.ToString("X8");   //Extended CAN, Hex format
@@ -294,13 +294,13 @@ namespace I_7565_HS2_Utility
 
                     rc = CAN_HS.CANHS_GetCANRxMsgCount(DeviceID, CANPort, ref RxFrameCount);
                     // Same 1000-frame cap per pass as in scroll mode.
-                    if ((rc == 0) && (RxFrameCount > 0))
+                    if ((rc == CAN_HS.CANHS_ERR_SUCCESS) && (RxFrameCount > 0))
                     {
                         if (RxFrameCount > 1000) RxFrameCount = 1000;
                         for (i = 0; i < RxFrameCount; i++)
                         {
                             rc = CAN_HS.CANHS_GetCANRxMsg(DeviceID, CANPort, ref FrameValidVal, ref MODE, ref CANID, ref RTR, ref DLC, DATA, ref CANTime_Sec, ref CANTime_uSec);
-                            if (rc == 0)
+                            if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                             {
                                 if (CANPort == 1)
                                 {
@@ -321,7 +321,7 @@ namespace I_7565_HS2_Utility
                                     DisplayMODE_str = MODE.ToString("X1");
                                     if (RTR == 1)
                                     {
-                                        if (MODE == 0)
+                                        if (MODE == (int)CANMode.MODE2A)
                                             DisplayID_str = CANID.ToString("X3");   //Standard CAN, Hex format
                                         else
                                             DisplayID_str = CANID.ToString("X8");   //Extended CAN, Hex format
@@ -329,7 +329,7 @@ namespace I_7565_HS2_Utility
                                     }
                                     else
                                     {
-                                        if (MODE == 0)
+                                        if (MODE == (int)CANMode.MODE2A)
                                             DisplayID_str = CANID.ToString("X3");   //Standard CAN, Hex format
                                         else
                                             DisplayID_str = CANID.ToString("X8");   //Extended CAN, Hex format
@@ -602,18 +602,18 @@ namespace I_7565_HS2_Utility
                         {
                             switch (CAN1TxFrame[i].Status)
                             {
-                                case 1: //Send 1 time
+                                case (int)CANTxStatus.Sending: //Send 1 time
                                     // Timer 0 means a single attempt, so Status goes back to 0
                                     // even if the send failed.
                                     if (CAN1TxFrame[i].Timer == 0)
                                     {
                                         rc = CAN_HS.CANHS_SetCANTxMsg(DeviceID, CANPort, CAN1TxFrame[i].MODE, CAN1TxFrame[i].ID, CAN1TxFrame[i].RTR, CAN1TxFrame[i].DLC, CAN1TxFrame[i].DATA);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             CAN1_SendCnt++;
                                             SetCANTx_SendCnt(CANPort, CAN1_SendCnt);
                                         }
-                                        CAN1TxFrame[i].Status = 0;
+                                        CAN1TxFrame[i].Status = (int)CANTxStatus.NONE;
                                         isIdle = true;
                                     }
                                     else if (CAN1TxFrame[i].SendStopwatch.Elapsed.TotalMilliseconds >= CAN1TxFrame[i].Timer)
@@ -622,7 +622,7 @@ namespace I_7565_HS2_Utility
                                         // Status stays 1, so the row repeats until it is changed
                                         // elsewhere.
                                         rc = CAN_HS.CANHS_SetCANTxMsg(DeviceID, CANPort, CAN1TxFrame[i].MODE, CAN1TxFrame[i].ID, CAN1TxFrame[i].RTR, CAN1TxFrame[i].DLC, CAN1TxFrame[i].DATA);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             CAN1_SendCnt++;
                                             SetCANTx_SendCnt(CANPort, CAN1_SendCnt);
@@ -638,40 +638,40 @@ namespace I_7565_HS2_Utility
                                         isIdle = false;
                                     }
                                     break;
-                                case 2: //HWSend
+                                case (int)CANTxStatus.HWSending: //HWSend
                                     isIdle = true;
                                     // Hardware send mode is set to 0 before the message is loaded
                                     // and to 1 afterwards to start it. Any failing step returns
                                     // the row to Status 0 with no retry.
                                     rc = CAN_HS.CANHS_SetCANHWSendMode(DeviceID, CANPort, 0);
-                                    if (rc == 0)
+                                    if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                     {   //Setting for trasmission loading
                                         // Timer is multiplied by 10 for the driver, so Timer 100
                                         // gives 1000. HWSendCnt is passed unchanged.
                                         rc = CAN_HS.CANHS_SetCANHWSendMsg(DeviceID, CANPort, CAN1TxFrame[i].MODE, CAN1TxFrame[i].ID, CAN1TxFrame[i].RTR,
                                                                                             CAN1TxFrame[i].DLC, CAN1TxFrame[i].DATA, (UInt32)(CAN1TxFrame[i].Timer * 10),
                                                                                             CAN1TxFrame[i].HWSendCnt);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             rc = CAN_HS.CANHS_SetCANHWSendMode(DeviceID, CANPort, 1);
-                                            if (rc == 0)
+                                            if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                             {   //Trigger the board to start transmission
                                                 // Restarting the stopwatch makes the first status
                                                 // poll come 500 ms after the start.
                                                 CAN1TxFrame[i].SendStopwatch.Reset();
                                                 CAN1TxFrame[i].SendStopwatch.Start();
-                                                CAN1TxFrame[i].Status = 3;
+                                                CAN1TxFrame[i].Status = (int)CANTxStatus.HWSendStart;
                                             }
                                             else
-                                                CAN1TxFrame[i].Status = 0;
+                                                CAN1TxFrame[i].Status = (int)CANTxStatus.NONE;
                                         }
                                         else
-                                            CAN1TxFrame[i].Status = 0;
+                                            CAN1TxFrame[i].Status = (int)CANTxStatus.NONE;
                                     }
                                     else
-                                        CAN1TxFrame[i].Status = 0;
+                                        CAN1TxFrame[i].Status = (int)CANTxStatus.NONE;
                                     break;
-                                case 3: //Monitor HW Sending status
+                                case (int)CANTxStatus.HWSendStart: //Monitor HW Sending status
                                     // Polls at most every 500 ms. If the poll call itself fails,
                                     // the stopwatch is not restarted, so the next pass polls again
                                     // at once.
@@ -680,7 +680,7 @@ namespace I_7565_HS2_Utility
                                         Byte HW_SendMode = 0;
                                         isIdle = true;
                                         rc = CAN_HS.CANHS_GetCANHWSendMode(DeviceID, CANPort, ref HW_SendMode);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             // Mode back at 0 means the hardware has finished. The
                                             // row returns to idle, the button text is restored,
@@ -688,9 +688,9 @@ namespace I_7565_HS2_Utility
                                             // "NONE" in the last column.
                                             if (HW_SendMode == 0)
                                             {   //HW Send complete
-                                                CAN1TxFrame[i].Status = 0;
+                                                CAN1TxFrame[i].Status = (int)CANTxStatus.NONE;
                                                 SetCANTx_HWSendBtnText(CANPort, "HWSend");
-                                                if (CAN1TxFrame[i].MODE == 0)
+                                                if (CAN1TxFrame[i].MODE == (int)CANMode.MODE2A)
                                                     sData = String.Format("{0:X3}", CAN1TxFrame[i].ID);
                                                 else
                                                     sData = String.Format("{0:X8}", CAN1TxFrame[i].ID);
@@ -732,22 +732,22 @@ namespace I_7565_HS2_Utility
                         {
                             switch (CAN2TxFrame[i].Status)
                             {
-                                case 1: //Send 1 time
+                                case (int)CANTxStatus.Sending: //Send 1 time
                                     if (CAN2TxFrame[i].Timer == 0)
                                     {
                                         rc = CAN_HS.CANHS_SetCANTxMsg(DeviceID, CANPort, CAN2TxFrame[i].MODE, CAN2TxFrame[i].ID, CAN2TxFrame[i].RTR, CAN2TxFrame[i].DLC, CAN2TxFrame[i].DATA);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             CAN2_SendCnt++;
                                             SetCANTx_SendCnt(CANPort, CAN2_SendCnt);
                                         }
-                                        CAN2TxFrame[i].Status = 0;
+                                        CAN2TxFrame[i].Status = (int)CANTxStatus.NONE;
                                         isIdle = true;
                                     }
                                     else if (CAN2TxFrame[i].SendStopwatch.Elapsed.TotalMilliseconds >= CAN2TxFrame[i].Timer)
                                     {
                                         rc = CAN_HS.CANHS_SetCANTxMsg(DeviceID, CANPort, CAN2TxFrame[i].MODE, CAN2TxFrame[i].ID, CAN2TxFrame[i].RTR, CAN2TxFrame[i].DLC, CAN2TxFrame[i].DATA);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             CAN2_SendCnt++;
                                             SetCANTx_SendCnt(CANPort, CAN2_SendCnt);
@@ -757,45 +757,45 @@ namespace I_7565_HS2_Utility
                                         isIdle = false;
                                     }
                                     break;
-                                case 2: //HWSend
+                                case (int)CANTxStatus.HWSending: //HWSend
                                     isIdle = true;
                                     rc = CAN_HS.CANHS_SetCANHWSendMode(DeviceID, CANPort, 0);
-                                    if (rc == 0)
+                                    if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                     {   //Setting for trasmission loading
                                         rc = CAN_HS.CANHS_SetCANHWSendMsg(DeviceID, CANPort, CAN2TxFrame[i].MODE, CAN2TxFrame[i].ID, CAN2TxFrame[i].RTR,
                                                                                             CAN2TxFrame[i].DLC, CAN2TxFrame[i].DATA, (UInt32)(CAN2TxFrame[i].Timer * 10),
                                                                                             CAN2TxFrame[i].HWSendCnt);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             rc = CAN_HS.CANHS_SetCANHWSendMode(DeviceID, CANPort, 1);
-                                            if (rc == 0)
+                                            if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                             {   //Trigger the board to start transmission
                                                 CAN2TxFrame[i].SendStopwatch.Reset();
                                                 CAN2TxFrame[i].SendStopwatch.Start();
-                                                CAN2TxFrame[i].Status = 3;
+                                                CAN2TxFrame[i].Status = (int)CANTxStatus.HWSendStart;
                                             }
                                             else
-                                                CAN2TxFrame[i].Status = 0;
+                                                CAN2TxFrame[i].Status = (int)CANTxStatus.NONE;
                                         }
                                         else
-                                            CAN2TxFrame[i].Status = 0;
+                                            CAN2TxFrame[i].Status = (int)CANTxStatus.NONE;
                                     }
                                     else
-                                        CAN2TxFrame[i].Status = 0;
+                                        CAN2TxFrame[i].Status = (int)CANTxStatus.NONE;
                                     break;
-                                case 3: //Monitor HW Sending status
+                                case (int)CANTxStatus.HWSendStart: //Monitor HW Sending status
                                     if (CAN2TxFrame[i].SendStopwatch.Elapsed.TotalMilliseconds >= 500)
                                     {   //Check HW Sending's status per 500 msec
                                         Byte HW_SendMode = 0;
                                         isIdle = true;
                                         rc = CAN_HS.CANHS_GetCANHWSendMode(DeviceID, CANPort, ref HW_SendMode);
-                                        if (rc == 0)
+                                        if (rc == CAN_HS.CANHS_ERR_SUCCESS)
                                         {
                                             if (HW_SendMode == 0)
                                             {   //HW Send complete
-                                                CAN2TxFrame[i].Status = 0;
+                                                CAN2TxFrame[i].Status = (int)CANTxStatus.NONE;
                                                 SetCANTx_HWSendBtnText(CANPort, "HWSend");
-                                                if (CAN2TxFrame[i].MODE == 0)
+                                                if (CAN2TxFrame[i].MODE == (int)CANMode.MODE2A)
                                                     sData = String.Format("{0:X3}", CAN2TxFrame[i].ID);
                                                 else
                                                     sData = String.Format("{0:X8}", CAN2TxFrame[i].ID);
