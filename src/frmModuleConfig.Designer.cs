@@ -38,7 +38,7 @@ namespace I_7565_HS2_Utility
                     break;
 
                 case 1:
-                    if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage1"])
+                    if (tabCtl_CANPort.SelectedTab == tabCtl_CANPort.TabPages["tabPage1"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANStatus(CANHS_DEVID, 1, ref dwStatus, ref dwErrorCounter, ref dwBufferStatus);
                         if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
@@ -56,7 +56,7 @@ namespace I_7565_HS2_Utility
                             lstResponse.Items.Add(strMsg);
                         }
                     }
-                    else if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage2"])
+                    else if (tabCtl_CANPort.SelectedTab == tabCtl_CANPort.TabPages["tabPage2"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANStatus(CANHS_DEVID, 2, ref dwStatus, ref dwErrorCounter, ref dwBufferStatus);
                         if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
@@ -77,7 +77,7 @@ namespace I_7565_HS2_Utility
                     break;
 
                 case 2:
-                    if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage1"])
+                    if (tabCtl_CANPort.SelectedTab == tabCtl_CANPort.TabPages["tabPage1"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANRxFramePerSec(CANHS_DEVID, 1, ref wValue);
                         if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
@@ -91,7 +91,7 @@ namespace I_7565_HS2_Utility
                             lstResponse.Items.Add(strMsg);
                         }
                     }
-                    else if (tabControl1.SelectedTab == tabControl1.TabPages["tabPage2"])
+                    else if (tabCtl_CANPort.SelectedTab == tabCtl_CANPort.TabPages["tabPage2"])
                     {
                         iRet = CAN_HS_Net.CAN_HS.CANHS_GetCANRxFramePerSec(CANHS_DEVID, 2, ref wValue);
                         if (iRet == CAN_HS_Net.CAN_HS.CANHS_ERR_SUCCESS)
@@ -203,7 +203,7 @@ namespace I_7565_HS2_Utility
             this.btnSaveFile_P2 = new System.Windows.Forms.Button();
             this.btnLoadFile_P2 = new System.Windows.Forms.Button();
             this.tabPage2 = new System.Windows.Forms.TabPage();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabCtl_CANPort = new System.Windows.Forms.TabControl();
             this.lblConfigOption = new System.Windows.Forms.Label();
             this.cboConfigOption = new System.Windows.Forms.ComboBox();
             this.btnSend = new System.Windows.Forms.Button();
@@ -684,13 +684,13 @@ namespace I_7565_HS2_Utility
             this.tabPage2.Text = "CAN Port 2";
             this.tabPage2.Name = "tabPage2";
             //
-            // tabControl1
+            // tabCtl_CANPort
             //
-            this.tabControl1.Controls.Add(this.tabPage1);
-            this.tabControl1.Controls.Add(this.tabPage2);
-            this.tabControl1.Location = new System.Drawing.Point(6, 6);
-            this.tabControl1.Size = new System.Drawing.Size(700, 380);
-            this.tabControl1.Name = "tabControl1";
+            this.tabCtl_CANPort.Controls.Add(this.tabPage1);
+            this.tabCtl_CANPort.Controls.Add(this.tabPage2);
+            this.tabCtl_CANPort.Location = new System.Drawing.Point(6, 6);
+            this.tabCtl_CANPort.Size = new System.Drawing.Size(700, 380);
+            this.tabCtl_CANPort.Name = "tabCtl_CANPort";
             //
             // lblConfigOption
             //
@@ -726,7 +726,7 @@ namespace I_7565_HS2_Utility
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(714, 535);
-            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.tabCtl_CANPort);
             this.Controls.Add(this.lblConfigOption);
             this.Controls.Add(this.cboConfigOption);
             this.Controls.Add(this.btnSend);
@@ -803,7 +803,7 @@ namespace I_7565_HS2_Utility
         private System.Windows.Forms.Button btnSaveFile_P2;
         private System.Windows.Forms.Button btnLoadFile_P2;
         private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabControl tabCtl_CANPort;
         private System.Windows.Forms.Label lblConfigOption;
         private System.Windows.Forms.ComboBox cboConfigOption;
         private System.Windows.Forms.Button btnSend;

@@ -18,7 +18,7 @@ namespace I_7565_HS2_Utility
         {
             uint tmpCANID = 0;
             uint sel_row = 0;
-            bool CANID_replication = false;
+            bool duplicateID = false;
             CANFilterListFrame CANFIDFrame = new CANFilterListFrame();
 
             if (tabctlCANIDlist_P2.SelectedTab == tabctlCANIDlist_P2.TabPages["tabPageWlist_P2"])
@@ -51,19 +51,19 @@ namespace I_7565_HS2_Utility
                     }
 
                     // Check if the setting CANID has been register.
-                    CANID_replication = false;
+                    duplicateID = false;
                     // The loop does not stop at a match. The list holds no duplicates, so at most
                     // one row matches and sel_row keeps it.
                     for (uint i = 0; i < CAN2WlistDGV_RowNo; i++)
                     {
                         if (tmpCANID == CAN2WlistFrame[i].CANID)
                         {
-                            CANID_replication = true;
+                            duplicateID = true;
                             sel_row = i;
                         }
                     }
 
-                    if (CANID_replication == false)
+                    if (duplicateID == false)
                     {
                         CANFIDFrame.CANID = Convert.ToUInt32(txtCANFilterID_P2.Text, 16);
                         if (rdoCID_20A_P2.Checked == true)
@@ -168,18 +168,18 @@ namespace I_7565_HS2_Utility
                     }
 
                     // Check if the setting CANID has been register.
-                    CANID_replication = false;
+                    duplicateID = false;
                     // Same duplicate check as the whitelist branch, against the blacklist entries.
                     for (uint i = 0; i < CAN2BlistDGV_RowNo; i++)
                     {
                         if (tmpCANID == CAN2BlistFrame[i].CANID)
                         {
-                            CANID_replication = true;
+                            duplicateID = true;
                             sel_row = i;
                         }
                     }
 
-                    if (CANID_replication == false)
+                    if (duplicateID == false)
                     {
                         CANFIDFrame.CANID = Convert.ToUInt32(txtCANFilterID_P2.Text, 16);
                         if (rdoCID_20A_P2.Checked == true)

@@ -47,9 +47,9 @@ namespace I_7565_HS2_Utility
                     for (int i = j + 1; i < CAN1WlistDGV_RowNo; i++)
                     {
                         CAN1WlistFrame[i - 1] = (CANFilterListFrame)CAN1WlistFrame[i].Clone();
-                        DataRow d = DataTable_CAN1WlistDGV.Rows[i - 1];
-                        DataGridViewRow gtr = this.dgvCANIDWlist_P1.Rows[i - 1];
-                        object[] dat = {
+                        DataRow dataRow = DataTable_CAN1WlistDGV.Rows[i - 1];
+                        DataGridViewRow gridRow = this.dgvCANIDWlist_P1.Rows[i - 1];
+                        object[] rowData = {
                             i-1,
                             CAN1WlistFrame[i].str_mode, 
                             CAN1WlistFrame[i].str_frame,
@@ -58,8 +58,8 @@ namespace I_7565_HS2_Utility
                         };
                         for (int k = 0; k < 4; k++)
                         {
-                            d[k] = dat[k + 1];
-                            gtr.Cells[k].Value = dat[k];
+                            dataRow[k] = rowData[k + 1];
+                            gridRow.Cells[k].Value = rowData[k];
                         }
                     }
                     CAN1WlistDGV_RowNo--;
@@ -80,9 +80,9 @@ namespace I_7565_HS2_Utility
                     for (int i = j + 1; i < CAN1BlistDGV_RowNo; i++)
                     {
                         CAN1BlistFrame[i - 1] = (CANFilterListFrame)CAN1BlistFrame[i].Clone();
-                        DataRow d = DataTable_CAN1BlistDGV.Rows[i - 1];
-                        DataGridViewRow gtr = this.dgvCANIDBlist_P1.Rows[i - 1];
-                        object[] dat = {
+                        DataRow dataRow = DataTable_CAN1BlistDGV.Rows[i - 1];
+                        DataGridViewRow gridRow = this.dgvCANIDBlist_P1.Rows[i - 1];
+                        object[] rowData = {
                             i-1,
                             CAN1BlistFrame[i].str_mode, 
                             CAN1BlistFrame[i].str_frame,
@@ -91,8 +91,8 @@ namespace I_7565_HS2_Utility
                         };
                         for (int k = 0; k < 4; k++)
                         {
-                            d[k] = dat[k + 1];
-                            gtr.Cells[k].Value = dat[k];
+                            dataRow[k] = rowData[k + 1];
+                            gridRow.Cells[k].Value = rowData[k];
                         }
                     }
                     CAN1BlistDGV_RowNo--;
@@ -117,9 +117,9 @@ namespace I_7565_HS2_Utility
                     for (int i = j + 1; i < CAN2WlistDGV_RowNo; i++)
                     {
                         CAN2WlistFrame[i - 1] = (CANFilterListFrame)CAN2WlistFrame[i].Clone();
-                        DataRow d = DataTable_CAN2WlistDGV.Rows[i - 1];
-                        DataGridViewRow gtr = this.dgvCANIDWlist_P2.Rows[i - 1];
-                        object[] dat = {
+                        DataRow dataRow = DataTable_CAN2WlistDGV.Rows[i - 1];
+                        DataGridViewRow gridRow = this.dgvCANIDWlist_P2.Rows[i - 1];
+                        object[] rowData = {
                             i-1,
                             CAN2WlistFrame[i].str_mode, 
                             CAN2WlistFrame[i].str_frame,
@@ -128,8 +128,8 @@ namespace I_7565_HS2_Utility
                         };
                         for (int k = 0; k < 4; k++)
                         {
-                            d[k] = dat[k + 1];
-                            gtr.Cells[k].Value = dat[k];
+                            dataRow[k] = rowData[k + 1];
+                            gridRow.Cells[k].Value = rowData[k];
                         }
                     }
                     CAN2WlistDGV_RowNo--;
@@ -150,9 +150,9 @@ namespace I_7565_HS2_Utility
                     for (int i = j + 1; i < CAN2BlistDGV_RowNo; i++)
                     {
                         CAN2BlistFrame[i - 1] = (CANFilterListFrame)CAN2BlistFrame[i].Clone();
-                        DataRow d = DataTable_CAN2BlistDGV.Rows[i - 1];
-                        DataGridViewRow gtr = this.dgvCANIDBlist_P2.Rows[i - 1];
-                        object[] dat = {
+                        DataRow dataRow = DataTable_CAN2BlistDGV.Rows[i - 1];
+                        DataGridViewRow gridRow = this.dgvCANIDBlist_P2.Rows[i - 1];
+                        object[] rowData = {
                             i-1,
                             CAN2BlistFrame[i].str_mode, 
                             CAN2BlistFrame[i].str_frame,
@@ -161,8 +161,8 @@ namespace I_7565_HS2_Utility
                         };
                         for (int k = 0; k < 4; k++)
                         {
-                            d[k] = dat[k + 1];
-                            gtr.Cells[k].Value = dat[k];
+                            dataRow[k] = rowData[k + 1];
+                            gridRow.Cells[k].Value = rowData[k];
                         }
                     }
                     CAN2BlistDGV_RowNo--;

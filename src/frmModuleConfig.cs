@@ -19,7 +19,7 @@ namespace I_7565_HS2_Utility
         private void frmModuleConfig_Load(object sender, EventArgs e)
         {
             int retVal = 0;
-            byte wlistMode = 0, blist_mode = 0;
+            byte wlistMode = 0, blistMode = 0;
 
             XmlDocument myLanguageSelect = new XmlDocument();
             string sLanguageSelect_XMLFilePath = AppPaths.Path + "Language.xml";
@@ -58,10 +58,10 @@ namespace I_7565_HS2_Utility
                 CAN1WlistEnableMode = wlistMode;
             }
 
-            retVal = CAN_HS_Net.CAN_HS.CANHS_GetCANBlackListMode(CANHS_DEVID, 1, ref blist_mode);
+            retVal = CAN_HS_Net.CAN_HS.CANHS_GetCANBlackListMode(CANHS_DEVID, 1, ref blistMode);
             if (retVal == CAN_HS_Net.CAN_HS.NO_ERROR)
             {
-                CAN1BlistEnableMode = blist_mode;
+                CAN1BlistEnableMode = blistMode;
             }
 
             // Only 1 shows as enabled. Any other value selects Disable.
@@ -106,10 +106,10 @@ namespace I_7565_HS2_Utility
                 CAN2WlistEnableMode = wlistMode;
             }
 
-            retVal = CAN_HS_Net.CAN_HS.CANHS_GetCANBlackListMode(CANHS_DEVID, 2, ref blist_mode);
+            retVal = CAN_HS_Net.CAN_HS.CANHS_GetCANBlackListMode(CANHS_DEVID, 2, ref blistMode);
             if (retVal == CAN_HS_Net.CAN_HS.NO_ERROR)
             {
-                CAN2BlistEnableMode = blist_mode;
+                CAN2BlistEnableMode = blistMode;
             }
 
             if (CAN2WlistEnableMode == 1)
@@ -354,7 +354,7 @@ namespace I_7565_HS2_Utility
             UInt32 newCANID, sel_row = 0;
             Boolean duplicateID;
 
-            CANFilterListFrame temp = new CANFilterListFrame();
+            CANFilterListFrame CANFIDFrame = new CANFilterListFrame();
 
             if (tabctlCANIDlist_P1.SelectedTab == tabctlCANIDlist_P1.TabPages["tabPageWlist_P1"])
             {
@@ -397,41 +397,41 @@ namespace I_7565_HS2_Utility
                         // This key is parsed again without flags, then the branches below add the
                         // same bits as newCANID. The two must end equal, or the search for sel_row
                         // after sorting finds nothing.
-                        temp.CANID = Convert.ToUInt32(txtCANFilterID_P1.Text, 16);
+                        CANFIDFrame.CANID = Convert.ToUInt32(txtCANFilterID_P1.Text, 16);
                         if (rdoCID_20A_P1.Checked == true) //11-bit ID
                         {
-                            temp.str_mode = "11-bit";
+                            CANFIDFrame.str_mode = "11-bit";
                             // The mask keeps only the 29 ID bits. A short entry is padded to three
                             // digits for display, so "1A" shows as "01A".
-                            temp.str_canid = Convert.ToString((temp.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(3, '0');
+                            CANFIDFrame.str_canid = Convert.ToString((CANFIDFrame.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(3, '0');
                             if (rdoCID_Data_P1.Checked == true) //DATA message
                             {
-                                temp.str_frame = "DATA";
+                                CANFIDFrame.str_frame = "DATA";
                             }
                             else
                             {
-                                temp.str_frame = "RTR";
-                                temp.CANID |= 0x40000000;
+                                CANFIDFrame.str_frame = "RTR";
+                                CANFIDFrame.CANID |= 0x40000000;
 
                             }
                         }
                         else //29-bit ID
                         {
-                            temp.str_mode = "29-bit";
-                            temp.str_canid = Convert.ToString((temp.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(8, '0');
-                            temp.CANID |= 0x80000000;
+                            CANFIDFrame.str_mode = "29-bit";
+                            CANFIDFrame.str_canid = Convert.ToString((CANFIDFrame.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(8, '0');
+                            CANFIDFrame.CANID |= 0x80000000;
                             if (rdoCID_Data_P1.Checked == true) //DATA message
                             {
-                                temp.str_frame = "DATA";
+                                CANFIDFrame.str_frame = "DATA";
                             }
                             else
                             {
-                                temp.str_frame = "RTR";
-                                temp.CANID |= 0x40000000;
+                                CANFIDFrame.str_frame = "RTR";
+                                CANFIDFrame.CANID |= 0x40000000;
                             }
                         }
 
-                        DataTable_CAN1WlistDGV.Rows.Add(new object[] { temp.str_mode, temp.str_frame, temp.str_canid, temp.CANID });
+                        DataTable_CAN1WlistDGV.Rows.Add(new object[] { CANFIDFrame.str_mode, CANFIDFrame.str_frame, CANFIDFrame.str_canid, CANFIDFrame.CANID });
                         CAN1WlistDGV_RowNo++;
                         // The sort runs on the flagged value, so the list always orders 11-bit
                         // data, then 11-bit RTR (0x4xxxxxxx), then 29-bit data (0x8xxxxxxx), then
@@ -508,41 +508,41 @@ namespace I_7565_HS2_Utility
 
                     if (!duplicateID)
                     {
-                        temp.CANID = Convert.ToUInt32(txtCANFilterID_P1.Text, 16);
+                        CANFIDFrame.CANID = Convert.ToUInt32(txtCANFilterID_P1.Text, 16);
                         if (rdoCID_20A_P1.Checked == true) //11-bit ID
                         {
-                            temp.str_mode = "11-bit";
-                            temp.str_canid = Convert.ToString((temp.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(3, '0');
+                            CANFIDFrame.str_mode = "11-bit";
+                            CANFIDFrame.str_canid = Convert.ToString((CANFIDFrame.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(3, '0');
                             if (rdoCID_Data_P1.Checked == true) //DATA message
                             {
-                                temp.str_frame = "DATA";
+                                CANFIDFrame.str_frame = "DATA";
                             }
                             else
                             {
-                                temp.str_frame = "RTR";
-                                temp.CANID |= 0x40000000;
+                                CANFIDFrame.str_frame = "RTR";
+                                CANFIDFrame.CANID |= 0x40000000;
 
                             }
                         }
                         else //29-bit ID
                         {
-                            temp.str_mode = "29-bit";
-                            temp.str_canid = Convert.ToString((temp.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(8, '0');
-                            temp.CANID |= 0x80000000;
+                            CANFIDFrame.str_mode = "29-bit";
+                            CANFIDFrame.str_canid = Convert.ToString((CANFIDFrame.CANID & 0x1FFFFFFF), 16).ToUpper().PadLeft(8, '0');
+                            CANFIDFrame.CANID |= 0x80000000;
                             if (rdoCID_Data_P1.Checked == true) //DATA message
                             {
-                                temp.str_frame = "DATA";
+                                CANFIDFrame.str_frame = "DATA";
                             }
                             else
                             {
-                                temp.str_frame = "RTR";
-                                temp.CANID |= 0x40000000;
+                                CANFIDFrame.str_frame = "RTR";
+                                CANFIDFrame.CANID |= 0x40000000;
                             }
                         }
 
                         // The same sort and refill keep the block-list array index aligned with
                         // the grid row.
-                        DataTable_CAN1BlistDGV.Rows.Add(new object[] { temp.str_mode, temp.str_frame, temp.str_canid, temp.CANID });
+                        DataTable_CAN1BlistDGV.Rows.Add(new object[] { CANFIDFrame.str_mode, CANFIDFrame.str_frame, CANFIDFrame.str_canid, CANFIDFrame.CANID });
                         CAN1BlistDGV_RowNo++;
                         DataTable_CAN1BlistDGV.DefaultView.Sort = "CAN ID(dec) ASC";
                         DataTable_CAN1BlistDGV = DataTable_CAN1BlistDGV.DefaultView.ToTable();

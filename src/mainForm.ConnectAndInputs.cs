@@ -203,7 +203,7 @@ namespace I_7565_HS2_Utility
 			}
 			// Handlers here and above are called with null sender and args, so they must not use
 			// either.
-			TabControl1_SelectedIndexChanged(null, null);
+			tabCtl_CANPort_SelectedIndexChanged(null, null);
 		}
 
         //**********************************************************

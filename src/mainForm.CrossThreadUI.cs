@@ -585,7 +585,7 @@ namespace I_7565_HS2_Utility
         }
         #endregion
 
-        #region SetCANTxt_SentCnt
+        #region SetCANTx_SendCnt
         public void SetCANTx_SendCnt(Byte CANPort, UInt32 Cnt)
         {
             switch (CANPort)
@@ -619,7 +619,7 @@ namespace I_7565_HS2_Utility
         }
         #endregion
 
-        #region SetCANRxt_RecvCnt
+        #region SetCANRx_RecvCnt
         public void SetCANRx_RecvCnt(Byte CANPort, UInt32 Cnt)
         {
             switch (CANPort)
@@ -713,7 +713,7 @@ namespace I_7565_HS2_Utility
 
                     if (this.btnSendMsg_P2_HWSend.InvokeRequired)
                     {
-                        SetCANSendBtnTextCallback d = new SetCANSendBtnTextCallback(SetCANTx_HWSendBtnText);
+                        SetCANHWSendBtnTextCallback d = new SetCANHWSendBtnTextCallback(SetCANTx_HWSendBtnText);
                         this.Invoke(d, new object[] { CANPort, str });
                         return;
                     }
@@ -785,7 +785,7 @@ namespace I_7565_HS2_Utility
             if (frmAboutBox != null) frmAboutBox.Dispose();
 
             // Called with null arguments, so that handler must not rely on sender or e.
-            TabControl1_SelectedIndexChanged(null, null);
+            tabCtl_CANPort_SelectedIndexChanged(null, null);
 
             //-------------------------------------
             //Stop Record data if it is still going

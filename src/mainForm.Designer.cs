@@ -55,7 +55,7 @@ namespace I_7565_HS2_Utility
             this.lblSendCnt_P1 = new System.Windows.Forms.Label();
             this.txtSendMsg_P1_SendCnt = new System.Windows.Forms.TextBox();
             this.btnSendMsg_P1_ClrCnt = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnHWSendTest_P1 = new System.Windows.Forms.Button();
             this.dgvSendMsg_P1 = new System.Windows.Forms.DataGridView();
             this.grpRecvMsg_P1 = new System.Windows.Forms.GroupBox();
             this.grpSendMsg_P1 = new System.Windows.Forms.GroupBox();
@@ -474,13 +474,13 @@ namespace I_7565_HS2_Utility
             this.btnSendMsg_P1_ClrCnt.Name = "btnSendMsg_P1_ClrCnt";
             this.btnSendMsg_P1_ClrCnt.Click += new System.EventHandler(this.btnSendMsg_P1_ClrCnt_Click);
             //
-            // button1
+            // btnHWSendTest_P1
             //
-            this.button1.Location = new System.Drawing.Point(765, 70);
-            this.button1.Size = new System.Drawing.Size(70, 25);
-            this.button1.Text = "button1";
-            this.button1.Name = "button1";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnHWSendTest_P1.Location = new System.Drawing.Point(765, 70);
+            this.btnHWSendTest_P1.Size = new System.Drawing.Size(70, 25);
+            this.btnHWSendTest_P1.Text = "button1";
+            this.btnHWSendTest_P1.Name = "btnHWSendTest_P1";
+            this.btnHWSendTest_P1.Click += new System.EventHandler(this.btnHWSendTest_P1_Click);
             //
             // dgvSendMsg_P1
             //
@@ -545,7 +545,7 @@ namespace I_7565_HS2_Utility
             this.grpSendMsg_P1.Controls.Add(this.lblSendCnt_P1);
             this.grpSendMsg_P1.Controls.Add(this.txtSendMsg_P1_SendCnt);
             this.grpSendMsg_P1.Controls.Add(this.btnSendMsg_P1_ClrCnt);
-            this.grpSendMsg_P1.Controls.Add(this.button1);
+            this.grpSendMsg_P1.Controls.Add(this.btnHWSendTest_P1);
             this.grpSendMsg_P1.Controls.Add(this.dgvSendMsg_P1);
             this.grpSendMsg_P1.Location = new System.Drawing.Point(6, 312);
             this.grpSendMsg_P1.Size = new System.Drawing.Size(860, 320);
@@ -985,7 +985,7 @@ namespace I_7565_HS2_Utility
             this.tabCtl_CANPort.Controls.Add(this.tabPage2);
             this.tabCtl_CANPort.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabCtl_CANPort.Name = "tabCtl_CANPort";
-            this.tabCtl_CANPort.SelectedIndexChanged += new System.EventHandler(this.TabControl1_SelectedIndexChanged);
+            this.tabCtl_CANPort.SelectedIndexChanged += new System.EventHandler(this.tabCtl_CANPort_SelectedIndexChanged);
             //
             // tspConnect
             //
@@ -1176,7 +1176,7 @@ namespace I_7565_HS2_Utility
         private System.Windows.Forms.Label lblSendCnt_P1;
         private System.Windows.Forms.TextBox txtSendMsg_P1_SendCnt;
         private System.Windows.Forms.Button btnSendMsg_P1_ClrCnt;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnHWSendTest_P1;
         private System.Windows.Forms.DataGridView dgvSendMsg_P1;
         private System.Windows.Forms.GroupBox grpRecvMsg_P1;
         private System.Windows.Forms.GroupBox grpSendMsg_P1;

@@ -18,11 +18,11 @@ namespace I_7565_HS2_Utility
 
 			if (rowNo >= 0)
 			{
-				byte RTsendMode = 0;
+				byte HW_SendMode = 0;
 
 				// The current hardware send mode of port 2 is read first. If that read fails, the
 				// handler returns before any row status, button text or grid cell changes.
-				ret = CAN_HS.CANHS_GetCANHWSendMode(CANHS_DEVID, (byte)CAN_HS.CANPORT.CHANNEL_P2, ref RTsendMode);
+				ret = CAN_HS.CANHS_GetCANHWSendMode(CANHS_DEVID, (byte)CAN_HS.CANPORT.CHANNEL_P2, ref HW_SendMode);
 
 				if (ret != CAN_HS.CANHS_ERR_SUCCESS) { return; }
 
@@ -46,7 +46,7 @@ namespace I_7565_HS2_Utility
 							// Starting needs the module to be out of hardware send mode and a
 							// count above zero. An unchecked count box gives 0, so the row then
 							// shows NONE and stays as it was.
-							if ((RTsendMode == 0) & (hwSendCnt > 0))
+							if ((HW_SendMode == 0) & (hwSendCnt > 0))
 							{
 								strStatus = Convert.ToString(CANTxStatus.HWSending);
 								SetCANTx_HWSendBtnText((byte)CAN_HS.CANPORT.CHANNEL_P2, "HWStop");
@@ -180,7 +180,7 @@ namespace I_7565_HS2_Utility
 			}
 		}
 
-		private void TabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void tabCtl_CANPort_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			//Select Port 1
 			if (tabCtl_CANPort.SelectedTab == tabCtl_CANPort.TabPages["tabPage1"])

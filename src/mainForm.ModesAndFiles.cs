@@ -18,7 +18,7 @@ namespace I_7565_HS2_Utility
             int indx = CAN2TxDGV_SelectedRowNo;
             if (indx >= 0)
             {
-                string strmode;
+                string strID;
                 string strstatus;
                 // A timer of zero or less means a one-shot send. Status becomes Sending and the
                 // stopwatch restarts, but the grid still shows NONE and the button stays "Send",
@@ -72,17 +72,17 @@ namespace I_7565_HS2_Utility
                 // modes use eight digits, so 0x18DAF110 becomes "18DAF110".
                 if (CAN2TxFrame[indx].MODE == (int)CANMode.MODE2A)
                 {
-                    strmode = string.Format("{0:X3}", CAN2TxFrame[indx].ID);
+                    strID = string.Format("{0:X3}", CAN2TxFrame[indx].ID);
                 }
                 else
                 {
-                    strmode = string.Format("{0:X8}", CAN2TxFrame[indx].ID);
+                    strID = string.Format("{0:X8}", CAN2TxFrame[indx].ID);
                 }
                 // The row is rewritten in place at the same index. Its status column shows
                 // strstatus, which after a one-shot send differs from the stored Status.
                 ModifyCANTxGrid_RowData(2, indx, Convert.ToUInt32(indx), 
                                         string.Format("{0:X1}", CAN2TxFrame[indx].MODE),
-                                        strmode, string.Format("{0:X1}", CAN2TxFrame[indx].RTR),
+                                        strID, string.Format("{0:X1}", CAN2TxFrame[indx].RTR),
                                         string.Format("{0:X1}", CAN2TxFrame[indx].DLC),
                                         string.Format("{0:X2}", CAN2TxFrame[indx].DATA[0]),
                                         string.Format("{0:X2}", CAN2TxFrame[indx].DATA[1]),
@@ -233,61 +233,61 @@ namespace I_7565_HS2_Utility
                         {
                             sFile += ".ini";
                         }
-                        TextWriter m_TxtWriter = new StreamWriter(sFile);
-                        m_TxtWriter.WriteLine("[ModuleName]");
-                        m_TxtWriter.WriteLine("Name=" + Global.DeviceName);
-                        m_TxtWriter.WriteLine("");
-                        m_TxtWriter.WriteLine("[CAN1_TxNum]");
+                        TextWriter txtWriter = new StreamWriter(sFile);
+                        txtWriter.WriteLine("[ModuleName]");
+                        txtWriter.WriteLine("Name=" + Global.DeviceName);
+                        txtWriter.WriteLine("");
+                        txtWriter.WriteLine("[CAN1_TxNum]");
                         // The file layout is a [ModuleName] section, then per port a [CANn_TxNum]
                         // count and one [CANn_Tx<i>] section per row. The load handler reads
                         // exactly these section and key names.
-                        m_TxtWriter.WriteLine("TxNum=" + Convert.ToString(CAN1TxDGV_RowNo));
-                        m_TxtWriter.WriteLine("");
+                        txtWriter.WriteLine("TxNum=" + Convert.ToString(CAN1TxDGV_RowNo));
+                        txtWriter.WriteLine("");
                         for (int i = 0; i < CAN1TxDGV_RowNo; i++)
                         {
-                            m_TxtWriter.WriteLine("[CAN1_Tx" + Convert.ToString(i) + "]");
+                            txtWriter.WriteLine("[CAN1_Tx" + Convert.ToString(i) + "]");
                             // Values are written in decimal, not the hex shown in the grid. For
                             // example, ID 0x7FF is stored as ID=2047 and read back with
                             // Convert.ToUInt32.
-                            m_TxtWriter.WriteLine("MODE=" + Convert.ToString(CAN1TxFrame[i].MODE));
-                            m_TxtWriter.WriteLine("ID=" + Convert.ToString(CAN1TxFrame[i].ID));
-                            m_TxtWriter.WriteLine("RTR=" + Convert.ToString(CAN1TxFrame[i].RTR));
-                            m_TxtWriter.WriteLine("DLC=" + Convert.ToString(CAN1TxFrame[i].DLC));
-                            m_TxtWriter.WriteLine("D0=" + Convert.ToString(CAN1TxFrame[i].DATA[0]));
-                            m_TxtWriter.WriteLine("D1=" + Convert.ToString(CAN1TxFrame[i].DATA[1]));
-                            m_TxtWriter.WriteLine("D2=" + Convert.ToString(CAN1TxFrame[i].DATA[2]));
-                            m_TxtWriter.WriteLine("D3=" + Convert.ToString(CAN1TxFrame[i].DATA[3]));
-                            m_TxtWriter.WriteLine("D4=" + Convert.ToString(CAN1TxFrame[i].DATA[4]));
-                            m_TxtWriter.WriteLine("D5=" + Convert.ToString(CAN1TxFrame[i].DATA[5]));
-                            m_TxtWriter.WriteLine("D6=" + Convert.ToString(CAN1TxFrame[i].DATA[6]));
-                            m_TxtWriter.WriteLine("D7=" + Convert.ToString(CAN1TxFrame[i].DATA[7]));
+                            txtWriter.WriteLine("MODE=" + Convert.ToString(CAN1TxFrame[i].MODE));
+                            txtWriter.WriteLine("ID=" + Convert.ToString(CAN1TxFrame[i].ID));
+                            txtWriter.WriteLine("RTR=" + Convert.ToString(CAN1TxFrame[i].RTR));
+                            txtWriter.WriteLine("DLC=" + Convert.ToString(CAN1TxFrame[i].DLC));
+                            txtWriter.WriteLine("D0=" + Convert.ToString(CAN1TxFrame[i].DATA[0]));
+                            txtWriter.WriteLine("D1=" + Convert.ToString(CAN1TxFrame[i].DATA[1]));
+                            txtWriter.WriteLine("D2=" + Convert.ToString(CAN1TxFrame[i].DATA[2]));
+                            txtWriter.WriteLine("D3=" + Convert.ToString(CAN1TxFrame[i].DATA[3]));
+                            txtWriter.WriteLine("D4=" + Convert.ToString(CAN1TxFrame[i].DATA[4]));
+                            txtWriter.WriteLine("D5=" + Convert.ToString(CAN1TxFrame[i].DATA[5]));
+                            txtWriter.WriteLine("D6=" + Convert.ToString(CAN1TxFrame[i].DATA[6]));
+                            txtWriter.WriteLine("D7=" + Convert.ToString(CAN1TxFrame[i].DATA[7]));
                             // Timer is a double written with the current culture's number format.
                             // The load handler reads it back the same way.
-                            m_TxtWriter.WriteLine("TIMER=" + Convert.ToString(CAN1TxFrame[i].Timer));
-                            m_TxtWriter.WriteLine("");
+                            txtWriter.WriteLine("TIMER=" + Convert.ToString(CAN1TxFrame[i].Timer));
+                            txtWriter.WriteLine("");
                         }
-                        m_TxtWriter.WriteLine("[CAN2_TxNum]");
-                        m_TxtWriter.WriteLine("TxNum=" + Convert.ToString(CAN2TxDGV_RowNo));
-                        m_TxtWriter.WriteLine("");
+                        txtWriter.WriteLine("[CAN2_TxNum]");
+                        txtWriter.WriteLine("TxNum=" + Convert.ToString(CAN2TxDGV_RowNo));
+                        txtWriter.WriteLine("");
                         for (int i = 0; i < CAN2TxDGV_RowNo; i++)
                         {
-                            m_TxtWriter.WriteLine("[CAN2_Tx" + Convert.ToString(i) + "]");
-                            m_TxtWriter.WriteLine("MODE=" + Convert.ToString(CAN2TxFrame[i].MODE));
-                            m_TxtWriter.WriteLine("ID=" + Convert.ToString(CAN2TxFrame[i].ID));
-                            m_TxtWriter.WriteLine("RTR=" + Convert.ToString(CAN2TxFrame[i].RTR));
-                            m_TxtWriter.WriteLine("DLC=" + Convert.ToString(CAN2TxFrame[i].DLC));
-                            m_TxtWriter.WriteLine("D0=" + Convert.ToString(CAN2TxFrame[i].DATA[0]));
-                            m_TxtWriter.WriteLine("D1=" + Convert.ToString(CAN2TxFrame[i].DATA[1]));
-                            m_TxtWriter.WriteLine("D2=" + Convert.ToString(CAN2TxFrame[i].DATA[2]));
-                            m_TxtWriter.WriteLine("D3=" + Convert.ToString(CAN2TxFrame[i].DATA[3]));
-                            m_TxtWriter.WriteLine("D4=" + Convert.ToString(CAN2TxFrame[i].DATA[4]));
-                            m_TxtWriter.WriteLine("D5=" + Convert.ToString(CAN2TxFrame[i].DATA[5]));
-                            m_TxtWriter.WriteLine("D6=" + Convert.ToString(CAN2TxFrame[i].DATA[6]));
-                            m_TxtWriter.WriteLine("D7=" + Convert.ToString(CAN2TxFrame[i].DATA[7]));
-                            m_TxtWriter.WriteLine("TIMER=" + Convert.ToString(CAN2TxFrame[i].Timer));
-                            m_TxtWriter.WriteLine("");
+                            txtWriter.WriteLine("[CAN2_Tx" + Convert.ToString(i) + "]");
+                            txtWriter.WriteLine("MODE=" + Convert.ToString(CAN2TxFrame[i].MODE));
+                            txtWriter.WriteLine("ID=" + Convert.ToString(CAN2TxFrame[i].ID));
+                            txtWriter.WriteLine("RTR=" + Convert.ToString(CAN2TxFrame[i].RTR));
+                            txtWriter.WriteLine("DLC=" + Convert.ToString(CAN2TxFrame[i].DLC));
+                            txtWriter.WriteLine("D0=" + Convert.ToString(CAN2TxFrame[i].DATA[0]));
+                            txtWriter.WriteLine("D1=" + Convert.ToString(CAN2TxFrame[i].DATA[1]));
+                            txtWriter.WriteLine("D2=" + Convert.ToString(CAN2TxFrame[i].DATA[2]));
+                            txtWriter.WriteLine("D3=" + Convert.ToString(CAN2TxFrame[i].DATA[3]));
+                            txtWriter.WriteLine("D4=" + Convert.ToString(CAN2TxFrame[i].DATA[4]));
+                            txtWriter.WriteLine("D5=" + Convert.ToString(CAN2TxFrame[i].DATA[5]));
+                            txtWriter.WriteLine("D6=" + Convert.ToString(CAN2TxFrame[i].DATA[6]));
+                            txtWriter.WriteLine("D7=" + Convert.ToString(CAN2TxFrame[i].DATA[7]));
+                            txtWriter.WriteLine("TIMER=" + Convert.ToString(CAN2TxFrame[i].Timer));
+                            txtWriter.WriteLine("");
                         }
-                        m_TxtWriter.Close();
+                        txtWriter.Close();
                         MessageBox.Show(string.Format(@"Save data into {0} successfully.", sFile), "Info.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     else
@@ -443,20 +443,20 @@ namespace I_7565_HS2_Utility
                                 CAN1TxFrame[i].Timer = Convert.ToDouble(v);
                             }
 
-                            string strmode;
+                            string strID;
                             if (CAN1TxFrame[i].MODE == (int)CANMode.MODE2A)
                             {
-                                strmode = string.Format("{0:X3}", CAN1TxFrame[i].ID);
+                                strID = string.Format("{0:X3}", CAN1TxFrame[i].ID);
                             }
                             else
                             {
-                                strmode = string.Format("{0:X8}", CAN1TxFrame[i].ID);
+                                strID = string.Format("{0:X8}", CAN1TxFrame[i].ID);
                             }
                             // Loaded rows always start with status NONE. Nothing is sent until the
                             // user starts a row.
                             AddCANTxGrid_RowData(1, Convert.ToUInt32(i),
                                                  string.Format("{0:X1}", CAN1TxFrame[i].MODE),
-                                                 strmode, string.Format("{0:X1}", CAN1TxFrame[i].RTR),
+                                                 strID, string.Format("{0:X1}", CAN1TxFrame[i].RTR),
                                                  string.Format("{0:X1}", CAN1TxFrame[i].DLC),
                                                  string.Format("{0:X2}", CAN1TxFrame[i].DATA[0]),
                                                  string.Format("{0:X2}", CAN1TxFrame[i].DATA[1]),
@@ -562,18 +562,18 @@ namespace I_7565_HS2_Utility
                                 CAN2TxFrame[i].Timer = Convert.ToDouble(v);
                             }
 
-                            string strmode;
+                            string strID;
                             if (CAN2TxFrame[i].MODE == (int)CANMode.MODE2A)
                             {
-                                strmode = string.Format("{0:X3}", CAN2TxFrame[i].ID);
+                                strID = string.Format("{0:X3}", CAN2TxFrame[i].ID);
                             }
                             else
                             {
-                                strmode = string.Format("{0:X8}", CAN2TxFrame[i].ID);
+                                strID = string.Format("{0:X8}", CAN2TxFrame[i].ID);
                             }
                             AddCANTxGrid_RowData(2, Convert.ToUInt32(i),
                                                  string.Format("{0:X1}", CAN2TxFrame[i].MODE),
-                                                 strmode, string.Format("{0:X1}", CAN2TxFrame[i].RTR),
+                                                 strID, string.Format("{0:X1}", CAN2TxFrame[i].RTR),
                                                  string.Format("{0:X1}", CAN2TxFrame[i].DLC),
                                                  string.Format("{0:X2}", CAN2TxFrame[i].DATA[0]),
                                                  string.Format("{0:X2}", CAN2TxFrame[i].DATA[1]),
@@ -627,10 +627,10 @@ namespace I_7565_HS2_Utility
                         {
                             sFile += ".txt";
                         }
-                        TextWriter m_TxtWriter = new StreamWriter(sFile);
+                        TextWriter txtWriter = new StreamWriter(sFile);
                         // In a verbatim string a doubled quote is one quote, so the header line is
                         // written wrapped in double quotes. Each data row is written the same way.
-                        m_TxtWriter.WriteLine(@"""     No  MODE    ID(hex)   RTR   DLC    D1    D2    D3    D4    D5    D6    D7    D8     TimeStamp(sec)""");
+                        txtWriter.WriteLine(@"""     No  MODE    ID(hex)   RTR   DLC    D1    D2    D3    D4    D5    D6    D7    D8     TimeStamp(sec)""");
                         string sData;
                         // Only the port on the selected tab is exported: tab 0 gives port 1, and
                         // any other tab gives port 2.
@@ -649,7 +649,7 @@ namespace I_7565_HS2_Utility
                                     DataTable_CAN1RxDGV.Rows[i][(int)ColumnIndex.RxD4], DataTable_CAN1RxDGV.Rows[i][(int)ColumnIndex.RxD5],
                                     DataTable_CAN1RxDGV.Rows[i][(int)ColumnIndex.RxD6], DataTable_CAN1RxDGV.Rows[i][(int)ColumnIndex.RxD7],
                                     DataTable_CAN1RxDGV.Rows[i][(int)ColumnIndex.RxTimeStamp]);
-                                m_TxtWriter.WriteLine(sData);
+                                txtWriter.WriteLine(sData);
                             }
                         }
                         else
@@ -664,18 +664,18 @@ namespace I_7565_HS2_Utility
                                     DataTable_CAN2RxDGV.Rows[i][(int)ColumnIndex.RxD4], DataTable_CAN2RxDGV.Rows[i][(int)ColumnIndex.RxD5],
                                     DataTable_CAN2RxDGV.Rows[i][(int)ColumnIndex.RxD6], DataTable_CAN2RxDGV.Rows[i][(int)ColumnIndex.RxD7],
                                     DataTable_CAN2RxDGV.Rows[i][(int)ColumnIndex.RxTimeStamp]);
-                                m_TxtWriter.WriteLine(sData);
+                                txtWriter.WriteLine(sData);
                             }
                         }
                         // A blank line always ends the export, even when the grid has no rows.
-                        m_TxtWriter.WriteLine("");
-                        m_TxtWriter.Close();
+                        txtWriter.WriteLine("");
+                        txtWriter.Close();
                     }
                 }
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnHWSendTest_P1_Click(object sender, EventArgs e)
         {
             int ret = 0;
             byte[] data = {0x01, 0x02,
@@ -723,15 +723,15 @@ namespace I_7565_HS2_Utility
             if (indx >= 0)
             {
                 int ret = 0;
-                byte _mode = 0;
+                byte HW_SendMode = 0;
                 // The adapter's current hardware-send mode is read first. Any nonzero return
                 // leaves the row, the buttons and the grid untouched.
-                ret = CAN_HS.CANHS_GetCANHWSendMode(CANHS_DEVID, 1, ref _mode);
+                ret = CAN_HS.CANHS_GetCANHWSendMode(CANHS_DEVID, 1, ref HW_SendMode);
                 if (ret != CAN_HS.CANHS_ERR_SUCCESS)
                 {
                     return;
                 }
-                string strmode, strstatus;
+                string strID, strstatus;
                 UInt32 hwsendcnt = 0;
                 if (CAN1TxFrame[indx].Timer > 0)
                 {
@@ -753,7 +753,7 @@ namespace I_7565_HS2_Utility
                             // Hardware sending starts only when the adapter reports mode 0 and the
                             // count is above zero. With the count box unchecked the count is 0, so
                             // the grid shows NONE and Status keeps its old value.
-                            if ((_mode == 0) && (hwsendcnt > 0))
+                            if ((HW_SendMode == 0) && (hwsendcnt > 0))
                             {
                                 strstatus = Convert.ToString(CANTxStatus.HWSending);
                                 SetCANTx_HWSendBtnText(1, "HWStop");
@@ -815,15 +815,15 @@ namespace I_7565_HS2_Utility
 
                 if (CAN1TxFrame[indx].MODE == (int)CANMode.MODE2A)
                 {
-                    strmode = string.Format("{0:X3}", CAN1TxFrame[indx].ID);
+                    strID = string.Format("{0:X3}", CAN1TxFrame[indx].ID);
                 }
                 else
                 {
-                    strmode = string.Format("{0:X8}", CAN1TxFrame[indx].ID);
+                    strID = string.Format("{0:X8}", CAN1TxFrame[indx].ID);
                 }
                 ModifyCANTxGrid_RowData(1, indx, Convert.ToUInt32(indx),
                                         string.Format("{0:X1}", CAN1TxFrame[indx].MODE),
-                                        strmode, string.Format("{0:X1}", CAN1TxFrame[indx].RTR),
+                                        strID, string.Format("{0:X1}", CAN1TxFrame[indx].RTR),
                                         string.Format("{0:X1}", CAN1TxFrame[indx].DLC),
                                         string.Format("{0:X2}", CAN1TxFrame[indx].DATA[0]),
                                         string.Format("{0:X2}", CAN1TxFrame[indx].DATA[1]),

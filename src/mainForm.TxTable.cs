@@ -359,9 +359,9 @@ namespace I_7565_HS2_Utility
         /// </summary>
         private void btnSendMsg_P1_Delete_Click(object sender, System.EventArgs e)
         {
-            int num = CAN1TxDGV_SelectedRowNo;
+            int selectedRowNo = CAN1TxDGV_SelectedRowNo;
 
-            if (num < 0)
+            if (selectedRowNo < 0)
                 return;
 
             // Suspends the thread held in Thread_C1Tx_DGVDataToCAN while slots are shifted and
@@ -372,10 +372,10 @@ namespace I_7565_HS2_Utility
 
             // The deleted slot is replaced before the shift. If it was the last row, nothing
             // copies over it.
-            CAN1TxFrame[num] = null;
-            CAN1TxFrame[num] = new CANTxFrame();
+            CAN1TxFrame[selectedRowNo] = null;
+            CAN1TxFrame[selectedRowNo] = new CANTxFrame();
 
-            for (int i = num + 1; i < CAN1TxDGV_RowNo; i++)
+            for (int i = selectedRowNo + 1; i < CAN1TxDGV_RowNo; i++)
             {
                 // Clone gives each slot its own frame rather than two slots sharing one object.
                 // The grid row i-1 is then rewritten from the frame that was at i.
@@ -430,18 +430,18 @@ namespace I_7565_HS2_Utility
         /// </summary>
         private void btnSendMsg_P2_Delete_Click(object sender, System.EventArgs e)
         {
-            int num = CAN2TxDGV_SelectedRowNo;
+            int selectedRowNo = CAN2TxDGV_SelectedRowNo;
 
-            if (num < 0)
+            if (selectedRowNo < 0)
                 return;
 
             if (Thread_C2Tx_DGVDataToCAN != null)
                 Thread_C2Tx_DGVDataToCAN.Suspend();
 
-            CAN2TxFrame[num] = null;
-            CAN2TxFrame[num] = new CANTxFrame();
+            CAN2TxFrame[selectedRowNo] = null;
+            CAN2TxFrame[selectedRowNo] = new CANTxFrame();
 
-            for (int i = num + 1; i < CAN2TxDGV_RowNo; i++)
+            for (int i = selectedRowNo + 1; i < CAN2TxDGV_RowNo; i++)
             {
                 CAN2TxFrame[i - 1] = (CANTxFrame)CAN2TxFrame[i].Clone();
                 string id;

@@ -22,7 +22,7 @@ namespace I_7565_HS2_Utility
             int rc = 0;
             // CANID and the timestamps are UInt32, so differences built from them wrap instead of
             // going negative.
-            UInt32 RxFrameCount = 0, i = 0, j = 0, CANID = 0, CANTime_Sec = 0, CANTime_uSec = 0, GridPos = 0, CANTime_Diff = 0, DisplayFIFO_FullRow = 0;
+            UInt32 RxFrameCount = 0, i = 0, j = 0, CANID = 0, CANTime_Sec = 0, CANTime_uSec = 0, GridPos = 0, CANTime_Diff = 0, UpdateRow = 0;
             Byte MODE = 0, RTR = 0, DLC = 0;
             byte[] DATA = new byte[8];
             string DisplayMODE_str = "", DisplayID_str = "", DisplayRTR_str = "", DisplayTime_str = "";
@@ -349,7 +349,7 @@ namespace I_7565_HS2_Utility
                                     // slots hold other IDs it stays 0, and the frame is counted
                                     // and logged but not shown.
                                     SearchResult = 0;
-                                    DisplayFIFO_FullRow = 0;
+                                    UpdateRow = 0;
                                     // The slot tables are reset over 50 entries in the clear step,
                                     // and the search below runs up to and including GridPos, so
                                     // capping it at 49 keeps the index in range once the grid
@@ -403,7 +403,7 @@ namespace I_7565_HS2_Utility
                                                         // The row to update is the slot index, because rows
                                                         // were appended in the same order the slots were
                                                         // taken.
-                                                        DisplayFIFO_FullRow = j;
+                                                        UpdateRow = j;
                                                         break;
                                                     }
                                                 }
@@ -448,7 +448,7 @@ namespace I_7565_HS2_Utility
                                                         CAN2RxFrame[j].ID = CANID;
                                                         CAN2RxFrame[j].Time_Sec = CANTime_Sec;
                                                         CAN2RxFrame[j].Time_uSec = CANTime_uSec;
-                                                        DisplayFIFO_FullRow = j;
+                                                        UpdateRow = j;
                                                         break;
                                                     }
                                                 }
@@ -487,7 +487,7 @@ namespace I_7565_HS2_Utility
                                         //Hex format: 1 9   8     3   2       2  2  2  2  2  2  2  2  2  16
                                         //State:      No    MODE  ID  RTR     D1 D2 D3 D4 D5 D6 D7 D8 Time
                                         //Update the existing row of this ID in the DataGridView
-                                        ModifyCANRxGrid_RowData(CANPort, (int)DisplayFIFO_FullRow, GridPos, DisplayMODE_str, DisplayID_str, DisplayRTR_str,
+                                        ModifyCANRxGrid_RowData(CANPort, (int)UpdateRow, GridPos, DisplayMODE_str, DisplayID_str, DisplayRTR_str,
                                                             DLC, DisplayData_str[0],
                                                             DisplayData_str[1],
                                                             DisplayData_str[2],
@@ -591,7 +591,7 @@ namespace I_7565_HS2_Utility
         private void WriteCANTxData(UInt16 DeviceID, Byte CANPort)
         {
             int rc = 0;
-            String sData;
+            String strID;
             bool isIdle = true;
             while (true)
             {
@@ -691,12 +691,12 @@ namespace I_7565_HS2_Utility
                                                 CAN1TxFrame[i].Status = (int)CANTxStatus.NONE;
                                                 SetCANTx_HWSendBtnText(CANPort, "HWSend");
                                                 if (CAN1TxFrame[i].MODE == (int)CANMode.MODE2A)
-                                                    sData = String.Format("{0:X3}", CAN1TxFrame[i].ID);
+                                                    strID = String.Format("{0:X3}", CAN1TxFrame[i].ID);
                                                 else
-                                                    sData = String.Format("{0:X8}", CAN1TxFrame[i].ID);
+                                                    strID = String.Format("{0:X8}", CAN1TxFrame[i].ID);
                                                 ModifyCANTxGrid_RowData(CANPort, i, Convert.ToUInt32(i),
                                                                                     String.Format("{0:X1}", CAN1TxFrame[i].MODE),
-                                                                                    sData,
+                                                                                    strID,
                                                                                     String.Format("{0:X1}", CAN1TxFrame[i].RTR),
                                                                                     String.Format("{0:X1}", CAN1TxFrame[i].DLC),
                                                                                     String.Format("{0:X2}", CAN1TxFrame[i].DATA[0]),
@@ -796,12 +796,12 @@ namespace I_7565_HS2_Utility
                                                 CAN2TxFrame[i].Status = (int)CANTxStatus.NONE;
                                                 SetCANTx_HWSendBtnText(CANPort, "HWSend");
                                                 if (CAN2TxFrame[i].MODE == (int)CANMode.MODE2A)
-                                                    sData = String.Format("{0:X3}", CAN2TxFrame[i].ID);
+                                                    strID = String.Format("{0:X3}", CAN2TxFrame[i].ID);
                                                 else
-                                                    sData = String.Format("{0:X8}", CAN2TxFrame[i].ID);
+                                                    strID = String.Format("{0:X8}", CAN2TxFrame[i].ID);
                                                 ModifyCANTxGrid_RowData(CANPort, i, Convert.ToUInt32(i),
                                                                                     String.Format("{0:X1}", CAN2TxFrame[i].MODE),
-                                                                                    sData,
+                                                                                    strID,
                                                                                     String.Format("{0:X1}", CAN2TxFrame[i].RTR),
                                                                                     String.Format("{0:X1}", CAN2TxFrame[i].DLC),
                                                                                     String.Format("{0:X2}", CAN2TxFrame[i].DATA[0]),

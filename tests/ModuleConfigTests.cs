@@ -53,7 +53,7 @@ namespace I_7565_HS2_Utility.Tests
                 Assert.AreEqual(new[] { "Module FW Ver = v1.00", "Module Status = 0x00000000" }, Query(dlg, 0));
                 Assert.AreEqual(new[] { "CAN1 Status = 0x00000000", "CAN1 Error Counter = 0x00000000", "CAN1 Buffer Status = 0x00000000" }, Query(dlg, 1));
                 for (int i = 0; i < 7; i++) SendFrom(1, 0, 0x300, 0);
-                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+                Get<TabControl>(dlg, "tabCtl_CANPort").SelectedIndex = 1;
                 Assert.AreEqual(new[] { "CAN2 Rx FPS = 7" }, Query(dlg, 2));
                 StringAssert.StartsWith("CAN2 Status", Query(dlg, 1)[0]);
 
@@ -76,7 +76,7 @@ namespace I_7565_HS2_Utility.Tests
             {
                 Assert.IsTrue(Get<RadioButton>(dlg, "rdoWlistModeDisable_P1").Checked);
                 Get<RadioButton>(dlg, "rdoWlistModeEnable_P1").PerformClick();
-                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+                Get<TabControl>(dlg, "tabCtl_CANPort").SelectedIndex = 1;
                 Get<RadioButton>(dlg, "rdoBlistModeEnable_P2").PerformClick();
             });
             Assert.AreEqual(0, CAN_HS.CANHS_GetCANWhiteListMode(1, 1, ref mode));
@@ -143,7 +143,7 @@ namespace I_7565_HS2_Utility.Tests
                 Get<Button>(dlg, "btnSetlistID_P1").PerformClick();
                 Get<RadioButton>(dlg, "rdoWlistModeEnable_P1").PerformClick();
 
-                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+                Get<TabControl>(dlg, "tabCtl_CANPort").SelectedIndex = 1;
                 Get<TabControl>(dlg, "tabctlCANIDlist_P2").SelectedIndex = 1;
                 Assert.AreEqual("Set CAN Blacklist IDs", Get<Button>(dlg, "btnSetlistID_P2").Text);
                 AddFilterID(dlg, 2, "1ABCDEF", bits29: true);
@@ -166,7 +166,7 @@ namespace I_7565_HS2_Utility.Tests
                 Assert.AreEqual(0, list.RowCount);
                 Get<Button>(dlg, "btnGetlistID_P1").PerformClick();
                 Assert.AreEqual(new[] { "11-bit DATA 123" }, ListRows(list));
-                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+                Get<TabControl>(dlg, "tabCtl_CANPort").SelectedIndex = 1;
                 Get<TabControl>(dlg, "tabctlCANIDlist_P2").SelectedIndex = 1;
                 Get<Button>(dlg, "btnGetlistID_P2").PerformClick();
                 Assert.AreEqual(new[] { "29-bit DATA 01ABCDEF" }, ListRows(Get<DataGridView>(dlg, "dgvCANIDBlist_P2")));
@@ -179,7 +179,7 @@ namespace I_7565_HS2_Utility.Tests
             ConnectAndWait();
             WithModuleConfig(dlg =>
             {
-                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+                Get<TabControl>(dlg, "tabCtl_CANPort").SelectedIndex = 1;
                 DataGridView list = Get<DataGridView>(dlg, "dgvCANIDWlist_P2");
                 AddFilterID(dlg, 2, "3A");
                 AddFilterID(dlg, 2, "1FFFFFFF", bits29: true, rtr: true);

@@ -211,9 +211,9 @@ namespace I_7565_HS2_Utility.Tests
 
             if (port == 1)
             {
-                // button1 loads its fixed frame (remote 7FF, 100 times) into port 1's hardware send.
-                Get<Button>("button1").PerformClick();
-                WaitFor(() => Arrived("7FF") == 100, "button1's frames");
+                // The HW send test button loads its fixed frame (remote 7FF, 100 times) into port 1's hardware send.
+                Get<Button>("btnHWSendTest_P1").PerformClick();
+                WaitFor(() => Arrived("7FF") == 100, "the test button's frames");
                 Assert.AreEqual("Yes", (string)form.DataTable_CAN2RxDGV.Rows[form.DataTable_CAN2RxDGV.Rows.Count - 1][3]);
             }
         }
