@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 using CAN_HS_Net;
-#region Default
 namespace I_7565_HS2_Utility
 {
     public partial class mainForm : System.Windows.Forms.Form
@@ -839,4 +838,3 @@ namespace I_7565_HS2_Utility
         }
     }
 }
-#endregion
